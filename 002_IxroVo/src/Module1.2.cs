@@ -1,0 +1,863 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using IxroVo;
+
+internal partial class Module1
+{
+    [SpecialName]
+    internal static unsafe HelperServiceBrokerHandle* DuplicateHandle(HelperServiceBrokerHandle* @this, HelperServiceBrokerHandle* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe HelperServiceBrokerHandle* AllocHandle(HelperServiceBrokerHandle* @this, HelperServiceBrokerManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, CompilationUnit01.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void PlacementDelete(void* A_0, void* A_1, CompilationUnit01.__clr_placement_new_t A_2)
+    {
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMConferenceHostManaged GetConferenceHost(ConferenceHostHandle* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMConferenceHostManaged)handle.Target;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ConferenceHostHandle* SetConferenceHost(ConferenceHostHandle* @this, PMConferenceHostManaged t)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = t;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeConferenceHost(ConferenceHostHandle* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe ConferenceHostHandle* DuplicateConferenceHost(ConferenceHostHandle* @this, ConferenceHostHandle* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe ConferenceHostHandle* AllocConferenceHost(ConferenceHostHandle* @this, PMConferenceHostManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe ConferenceHostReturnCallManaged GetConferenceHostReturnCall(NativeThunkThree* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (ConferenceHostReturnCallManaged)handle.Target;
+    }
+
+    internal static unsafe NativeThunkThree* AssignConferenceHostReturnCall(NativeThunkThree* @this, NativeThunkThree* r)
+    {
+        var target = ReadConferenceHostReturnCall(r);
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = target;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkThree* SetConferenceHostReturnCall(NativeThunkThree* @this, ConferenceHostReturnCallManaged t)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = t;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeConferenceHostReturnCall(NativeThunkThree* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe NativeThunkThree* DuplicateConferenceHostReturnCall(NativeThunkThree* @this, NativeThunkThree* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe NativeThunkThree* AllocConferenceHostReturnCall(NativeThunkThree* @this, ConferenceHostReturnCallManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkThree* AllocNullConferenceHostReturnCall(NativeThunkThree* @this)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMConferenceObserverManaged GetConferenceObserver(NativeThunkTwo* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMConferenceObserverManaged)handle.Target;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMConferenceObserverManaged ReadConferenceObserver(NativeThunkTwo* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMConferenceObserverManaged)handle.Target;
+    }
+
+    internal static unsafe NativeThunkTwo* AssignConferenceObserver(NativeThunkTwo* @this, NativeThunkTwo* r)
+    {
+        var target = ReadConferenceObserver(r);
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = target;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkTwo* SetConferenceObserver(NativeThunkTwo* @this, PMConferenceObserverManaged t)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = t;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeConferenceObserver(NativeThunkTwo* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe NativeThunkTwo* DuplicateConferenceObserver(NativeThunkTwo* @this, NativeThunkTwo* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe NativeThunkTwo* AllocConferenceObserver(NativeThunkTwo* @this, PMConferenceObserverManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkTwo* AllocNullConferenceObserver(NativeThunkTwo* @this)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMPBCGUIDelegateManaged GetGuiDelegate(NativeThunkOne* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMPBCGUIDelegateManaged)handle.Target;
+    }
+
+    internal static unsafe NativeThunkOne* AssignGuiDelegate(NativeThunkOne* @this, NativeThunkOne* r)
+    {
+        var target = ReadGuiDelegate(r);
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = target;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkOne* SetGuiDelegate(NativeThunkOne* @this, PMPBCGUIDelegateManaged t)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = t;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeGuiDelegate(NativeThunkOne* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe NativeThunkOne* DuplicateGuiDelegate(NativeThunkOne* @this, NativeThunkOne* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe NativeThunkOne* AllocGuiDelegate(NativeThunkOne* @this, PMPBCGUIDelegateManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkOne* AllocNullGuiDelegate(NativeThunkOne* @this)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe ConferenceHostReturnCallManaged ReadConferenceHostReturnCall(NativeThunkThree* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (ConferenceHostReturnCallManaged)handle.Target;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMPBCGUIDelegateManaged ReadGuiDelegate(NativeThunkOne* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMPBCGUIDelegateManaged)handle.Target;
+    }
+
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, CompilationUnit02.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void PlacementDelete(void* A_0, void* A_1, CompilationUnit02.__clr_placement_new_t A_2)
+    {
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMDisplayViewManagerManaged GetDisplayViewManager(DisplayViewManagerHandle* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMDisplayViewManagerManaged)handle.Target;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe DisplayViewManagerHandle* SetDisplayViewManager(DisplayViewManagerHandle* @this, PMDisplayViewManagerManaged t)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = t;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeDisplayViewManager(DisplayViewManagerHandle* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe DisplayViewManagerHandle* DuplicateDisplayViewManager(DisplayViewManagerHandle* @this, DisplayViewManagerHandle* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe DisplayViewManagerHandle* AllocDisplayViewManager(DisplayViewManagerHandle* @this, PMDisplayViewManagerManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMGUIDisplayViewControllerManaged GetGuiDisplayViewController(NativeThunkSix* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMGUIDisplayViewControllerManaged)handle.Target;
+    }
+
+    internal static unsafe NativeThunkSix* AssignGuiDisplayViewController(NativeThunkSix* @this, NativeThunkSix* r)
+    {
+        var target = ReadGuiDisplayViewController(r);
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = target;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeGuiDisplayViewController(NativeThunkSix* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe NativeThunkSix* DuplicateGuiDisplayViewController(NativeThunkSix* @this, NativeThunkSix* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe NativeThunkSix* AllocGuiDisplayViewController(NativeThunkSix* @this, PMGUIDisplayViewControllerManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkSix* AllocNullGuiDisplayViewController(NativeThunkSix* @this)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMGUIDisplayViewControllerManaged ReadGuiDisplayViewController(NativeThunkSix* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMGUIDisplayViewControllerManaged)handle.Target;
+    }
+
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, CompilationUnit03.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void PlacementDelete(void* A_0, void* A_1, CompilationUnit03.__clr_placement_new_t A_2)
+    {
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMJobDelegateManaged GetJobDelegate(NativeThunkSeven* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMJobDelegateManaged)handle.Target;
+    }
+
+    internal static unsafe NativeThunkSeven* AssignJobDelegate(NativeThunkSeven* @this, NativeThunkSeven* r)
+    {
+        var target = ReadJobDelegate(r);
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = target;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeJobDelegate(NativeThunkSeven* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe NativeThunkSeven* DuplicateJobDelegate(NativeThunkSeven* @this, NativeThunkSeven* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe NativeThunkSeven* AllocJobDelegate(NativeThunkSeven* @this, PMJobDelegateManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkSeven* AllocNullJobDelegate(NativeThunkSeven* @this)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PMJobDelegateManaged ReadJobDelegate(NativeThunkSeven* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PMJobDelegateManaged)handle.Target;
+    }
+
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, CompilationUnit04.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, CompilationUnit05.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void PlacementDelete(void* A_0, void* A_1, CompilationUnit05.__clr_placement_new_t A_2)
+    {
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PBCReturnCallManaged GetPbcReturnCall(NativeThunkFour* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PBCReturnCallManaged)handle.Target;
+    }
+
+    internal static unsafe NativeThunkFour* AssignPbcReturnCall(NativeThunkFour* @this, NativeThunkFour* r)
+    {
+        var target = ReadPbcReturnCall(r);
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = target;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkFour* SetPbcReturnCall(NativeThunkFour* @this, PBCReturnCallManaged t)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Target = t;
+        return @this;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreePbcReturnCall(NativeThunkFour* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        handle.Free();
+        *(long*)@this = 0L;
+    }
+
+    [SpecialName]
+    internal static unsafe NativeThunkFour* DuplicatePbcReturnCall(NativeThunkFour* @this, NativeThunkFour* r)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)r);
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
+        return @this;
+    }
+
+    internal static unsafe NativeThunkFour* AllocPbcReturnCall(NativeThunkFour* @this, PBCReturnCallManaged t)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe NativeThunkFour* AllocNullPbcReturnCall(NativeThunkFour* @this)
+    {
+        *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
+        return @this;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe PBCReturnCallManaged ReadPbcReturnCall(NativeThunkFour* @this)
+    {
+        var handle = (GCHandle)new IntPtr(*(long*)@this);
+        return (PBCReturnCallManaged)handle.Target;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsNarrowStringEqual(std.NarrowString* _Left, sbyte* _Right)
+    {
+        return CompareNarrowStrings(_Left, _Right);
+    }
+
+    internal static unsafe void* PlacementNew(ulong size, void* _Where, CompilationUnit06.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void PlacementDelete(void* A_0, void* A_1, CompilationUnit06.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static int HRESULT_FROM_WIN32(uint x)
+    {
+        return (int)(0 < (int)x
+            ? x & 65535u | 2147942400u
+            : x);
+    }
+
+    internal static unsafe int MultiplyUInt32Checked(uint* piResult, uint iLeft, uint iRight)
+    {
+        var u = (ulong)iLeft * iRight;
+        if (u > uint.MaxValue)
+        {
+            return -2147024362;
+        }
+        *piResult = (uint)u;
+        return 0;
+    }
+
+    internal static void ThrowHResult(int hr)
+    {
+        if (hr == -2147024882)
+            AfxThrowMemoryException();
+        AfxThrowOleException(hr);
+    }
+
+    internal static unsafe void InitCriticalSectionSlot(ATL.CComCriticalSection* @this)
+    {
+    }
+
+    internal static unsafe int InitCriticalSectionHr(ATL.CComCriticalSection* @this)
+    {
+        int hr = 0;
+        if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)@this, 0u, 0u) == 0)
+        {
+            var lastError = GetLastError();
+            uint errorCode;
+            if ((int)lastError <= 0)
+                errorCode = lastError;
+            else
+                errorCode = lastError & 65535u | 2147942400u;
+            hr = (int)errorCode;
+        }
+        return hr;
+    }
+
+    internal static unsafe int DisposeCriticalSection(ATL.CComCriticalSection* @this)
+    {
+        DeleteCriticalSection((_RTL_CRITICAL_SECTION*)@this);
+        int num = 0;
+        return num;
+    }
+
+    internal static unsafe char* CopyBstrString(ATL.CComBSTR* @this)
+    {
+        var m_str = (ulong)*(long*)@this;
+        if (m_str == 0ul)
+            return null;
+
+        var n = SysStringByteLen(m_str);
+        return SysAllocStringByteLen(*(long*)@this, n);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsBstrNull(ATL.CComBSTR* @this)
+    {
+        return *(long*)@this == 0L;
+    }
+
+    internal static unsafe int CopyVariant(ATL.CComVariant* @this, tagVARIANT* pSrc)
+    {
+        var hr = VariantCopy((tagVARIANT*)@this, pSrc);
+        return hr;
+    }
+
+    internal static unsafe void SetStringManager(ATL.CNilStringData* @this, ATL.IAtlStringMgr* pMgr)
+    {
+        *(long*)@this = (long)pMgr;
+    }
+
+    [SpecialName]
+    internal static unsafe ATL.CFileTimeSpan* CopyFileTimeSpan(ATL.CFileTimeSpan* @this, ATL.CFileTimeSpan* span)
+    {
+        *(long*)@this = *(long*)span;
+        return @this;
+    }
+
+    internal static int _AfxInitManaged()
+    {
+        return 0;
+    }
+
+    internal static unsafe CObject* ObjectSelf(CObject* @this)
+    {
+        var retval = @this;
+        return retval;
+    }
+
+    internal static unsafe void ResetObject(CObject* @this)
+    {
+    }
+
+    internal static unsafe void SerializeObject(CObject* @this, CArchive* ar)
+    {
+    }
+
+    internal static unsafe void FreeMemory(void* p)
+    {
+        delete(p);
+    }
+
+    internal static unsafe void AssertValidObject(CObject* @this)
+    {
+    }
+
+    internal static unsafe void DumpObject(CObject* @this, CDumpContext* dc)
+    {
+    }
+
+    internal static unsafe void ReadExactly(CArchive* @this, void* lpBuf, uint nCount)
+    {
+        if (ReadArchive(@this, lpBuf, nCount) != nCount)
+            AfxThrowArchiveException(3, null);
+    }
+
+    [SpecialName]
+    internal static unsafe CDumpContext* CopyDumpContext(CDumpContext* @this, CDumpContext* dcSrc)
+    {
+        return @this;
+    }
+
+    [SpecialName]
+    internal static unsafe ATL.CHandle* MoveHandle(ATL.CHandle* @this, ATL.CHandle* h)
+    {
+        long retval = *(long*)h;
+        *(long*)h = 0;
+        *(long*)@this = retval;
+        return @this;
+    }
+
+    internal static unsafe void SetHandleValue(ATL.CHandle* @this, void* h)
+    {
+        *(long*)@this = (long)h;
+    }
+
+    internal static unsafe void* DetachHandle(ATL.CHandle* @this)
+    {
+        long retval = *(long*)@this;
+        *(long*)@this = 0L;
+        return (void*)retval;
+    }
+
+    internal static unsafe ATL.CAtlReleaseManagedClassFactories* GetClassFactoryReleaser(ATL.CAtlReleaseManagedClassFactories* @this)
+    {
+        return @this;
+    }
+
+    internal static unsafe void RegisterAtExitCleanup()
+    {
+        _atexit_m((delegate*<void>)&ReleaseManagedClassFactories);
+    }
+
+    internal static unsafe ATL.IAtlStringMgr* AsStringManager(ATL.CAtlStringMgr* @this)
+    {
+        return (ATL.IAtlStringMgr*)@this;
+    }
+
+    internal static unsafe ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* InitStringManagerStatics(ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* @this)
+    {
+        InitializeStringManager();
+        return @this;
+    }
+
+    internal static unsafe void* GetStringManagerInitializerPointer(ATL.ATLImplementationDetails.CAtlStringMgrStaticInitializer* @this)
+    {
+        return (void*)@this;
+    }
+
+    internal static unsafe void InitStringManagerStaticsOnce()
+    {
+        InitializeStringManager();
+    }
+
+    internal static unsafe void SetNativePath(Gdiplus.GraphicsPath* g, Gdiplus.GpPath* nativePathArg)
+    {
+        *(long*)g = (long)nativePathArg;
+    }
+
+    internal static unsafe ATL.ATLImplementationDetails.CImageStaticInitializer* InitImageStatics(ATL.ATLImplementationDetails.CImageStaticInitializer* @this)
+    {
+        InitImageStaticsPart1();
+        InitImageStaticsPart2();
+        return @this;
+    }
+
+    internal static unsafe void InitGdiPlusInstance(ATL.CImage.CInitGDIPlus* @this)
+    {
+        InitGdiPlusCore(@this);
+    }
+
+    internal static void ThrowOnComError(int hr)
+    {
+        if (hr < 0)
+            _com_issue_error(hr);
+    }
+
+    [SpecialName]
+    internal static unsafe _variant_t* CopyComVariant(_variant_t* @this, _variant_t* varSrc)
+    {
+        VariantInit((tagVARIANT*)@this);
+        var hr = VariantCopy((tagVARIANT*)@this, (tagVARIANT*)varSrc);
+        if (hr < 0)
+        {
+            _com_issue_error(hr);
+        }
+        return @this;
+    }
+
+    internal static unsafe void DisposeVectorWrapper(IxroVoVectorWrapper* @this)
+    {
+        TidyVector((std.ExportVector*)@this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsIteratorNotEqual(std.ExportIterator* _Left, std.ExportIterator* _Right)
+    {
+        return *(long*)_Left != *(long*)_Right;
+    }
+
+    internal static unsafe std.ExportIterator* AdvanceIterator(std.ExportIterator* @this)
+    {
+        *(long*)@this = *(long*)@this + 8L;
+        return @this;
+    }
+
+    internal static unsafe PMPBCWin_Export** GetIteratorTarget(std.ExportIterator* @this)
+    {
+        return (PMPBCWin_Export**)*(long*)@this;
+    }
+
+    internal static unsafe std.ExportVectorPointer* CopyVectorBase(std.ExportVector* s, std.ExportVectorPointer* m)
+    {
+        *(long*)m = *(long*)s;
+        return m;
+    }
+
+    internal static unsafe void ClearVector(std.ExportVector* @this)
+    {
+        TidyVector(@this);
+    }
+
+    internal static unsafe std.ExportVectorPointer* InitVectorIterator(std.ExportVectorPointer* @this, PMPBCWin_Export** A_0, std._Container_base0* A_1)
+    {
+        *(long*)@this = (long)A_0;
+        return @this;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsIteratorEqual(std.ExportIterator* _Left, std.ExportIterator* _Right)
+    {
+        return *(long*)_Left == *(long*)_Right;
+    }
+
+    internal static unsafe std.ExportIterator* InitIteratorFromPointer(std.ExportIterator* @this, PMPBCWin_Export** _Parg, std._Container_base0* _Pvector)
+    {
+        *(long*)@this = (long)_Parg;
+        return @this;
+    }
+
+    internal static unsafe void CopyIteratorState(std.ExportIterator* @this, std.ExportIterator* _Right)
+    {
+    }
+
+    internal static unsafe std.ExportVectorBase* AsVectorBase(std.ExportVector* @this)
+    {
+        return (std.ExportVectorBase*)@this;
+    }
+
+    internal static unsafe std.ExportVectorBase* AsIteratorBase(std.ExportIteratorBase* @this)
+    {
+        return (std.ExportVectorBase*)@this;
+    }
+
+    internal static unsafe int AddUInt64Checked(ulong* ptResult, ulong tLeft, ulong tRight)
+    {
+        if (ulong.MaxValue - tLeft < tRight)
+        {
+            return -2147024362;
+        }
+        *(long*)ptResult = (long)(tLeft + tRight);
+        return 0;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory01* CategoryRegistrar01(ATL.TypeInfoCategory01* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory02* CategoryRegistrar02(ATL.TypeInfoCategory02* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory03* CategoryRegistrar03(ATL.TypeInfoCategory03* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory04* CategoryRegistrar04(ATL.TypeInfoCategory04* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory05* CategoryRegistrar05(ATL.TypeInfoCategory05* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory06* CategoryRegistrar06(ATL.TypeInfoCategory06* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory07* CategoryRegistrar07(ATL.TypeInfoCategory07* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory08* CategoryRegistrar08(ATL.TypeInfoCategory08* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory09* CategoryRegistrar09(ATL.TypeInfoCategory09* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory10* CategoryRegistrar10(ATL.TypeInfoCategory10* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory11* CategoryRegistrar11(ATL.TypeInfoCategory11* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+
+    internal static unsafe ATL.TypeInfoCategory12* CategoryRegistrar12(ATL.TypeInfoCategory12* @this, char* pszCategoryName)
+    {
+        return @this;
+    }
+}
