@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using vc.cppcli.embedded;
-using vc.cppcli.log;
 
 namespace FenriRix
 {

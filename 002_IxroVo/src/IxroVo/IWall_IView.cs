@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.ComponentModel;
-using vc.cppcli.embedded;
-using vc.cppcli.log;
 
 namespace IxroVo
 {

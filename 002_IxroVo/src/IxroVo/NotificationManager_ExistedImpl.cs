@@ -3,9 +3,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Collections.Generic;
-using System.Windows.Forms;
-using vc.cppcli.embedded;
-using vc.cppcli.log;
 
 namespace IxroVo
 {

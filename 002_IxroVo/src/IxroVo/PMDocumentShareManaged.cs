@@ -2,8 +2,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.ComponentModel;
-using vc.cppcli.embedded;
-using vc.cppcli.log;
 
 namespace IxroVo
 {

@@ -2,9 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using System.Windows.Forms;
-using vc.cppcli.embedded;
-using vc.cppcli.log;
 
 namespace IxroVo
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using System.Windows.Forms;
 using System.ComponentModel;
-using vc.cppcli.embedded;
-using vc.cppcli.log;
 
 namespace IxroVo
 {
