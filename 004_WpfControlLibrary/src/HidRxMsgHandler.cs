@@ -66,6 +66,17 @@ namespace WpfControlLibrary
         eTrash,
     }
     /// <summary>
+    /// The tool commands that PaintWindow sends through OnAnnotationAction: Pen with 0 for the pen
+    /// or 1 for the eraser, PenColor with the colour as 0xRRGGBB. The host forwards the action as
+    /// an HIDAction code, and no file fixes these numbers, so they take the codes of the same
+    /// meaning: the annotator mode and the set-annotator-colour command.
+    /// </summary>
+    public enum AnnotationTools : int
+    {
+        Pen = (int)HIDAction.TX_REVERSECTL_MODE_ANNOTATOR,
+        PenColor = (int)HIDAction.TX_REVERSECTL_COMMAND_SET_ANNOTATOR_COLOR,
+    }
+    /// <summary>
     /// action is a plain int rather than HIDAction, so callers cast between the two.
     /// </summary>
     public delegate void AnnotationEvtHandler(int action, uint param);

@@ -1045,10 +1045,10 @@ namespace WpfControlLibrary
 
 		void OtkWpfControl_Resized(object? sender, EventArgs e)
 		{
-			// Image w/h =1920x1080 , + Ink canvas draw 1280x720 area.
+			// Image w/h =1920x1080 , drawn over the whole control under the ink canvas.
 			if (sender is WpfControlLibrary.OtkWpfControl.OtkWpfControl tmpOtkControl)
 			{
-				mScene.Resize(1280, 720);
+				mScene.Resize(tmpOtkControl.ActualWidth, tmpOtkControl.ActualHeight);
 			}
 		}
 

@@ -77,6 +77,9 @@ namespace WpfControlLibrary.OtkWpfControl
             GL.Enable(EnableCap.Texture2D);
             GL.Enable(EnableCap.VertexArray);
             GL.Hint(HintTarget.PerspectiveCorrectionHint, HintMode.Nicest);
+            // Plane rows are packed without padding, so a width that is no multiple of 4 (such as
+            // a colour plane 683 wide) is read row by row as it lies.
+            GL.PixelStore(PixelStoreParameter.UnpackAlignment, 1);
 
             // Use the program and generate/bind/define our Y texture.
             GL.UseProgram(shaderProgram);
