@@ -28,7 +28,7 @@ namespace Validator
         /// <returns>Verification message.</returns>
         public static unregResultParam UnregProduct()
         {
-
+            Regime.ReadConfig();
             return Verification.UnregProduct();
 
         }

@@ -71,7 +71,7 @@ namespace Validator
 
         private void Window_Closed(object sender, EventArgs e)
         {
-            Window w = System.Windows.Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.Name == "Msg");
+            Window w = System.Windows.Application.Current?.Windows.OfType<Window>().SingleOrDefault(x => x.Name == "Msg");
             if (w != null)
             {
                 w.Close();
@@ -185,7 +185,7 @@ namespace Validator
 
             try
             {
-                TalviVel.GetIniFile iniFile = new TalviVel.GetIniFile(m_uiFolder + "\\Position.ini");
+                KWorld.GetIniFile iniFile = new KWorld.GetIniFile(m_uiFolder + "\\Position.ini");
                 if (iniFile != null)
                 {
                     lbBar.Content = iniFile.GetStrValue("Title", "StandbyWindow", "Register");
@@ -395,7 +395,7 @@ namespace Validator
             if (ConfigSetting.CheckConfig())
             {
                 JsonData.Config config = ConfigSetting.LoadConfig();
-                if (config.hw_param != null && config.available_time != null)
+                if (config != null && config.hw_param != null && config.available_time != null)
                 {
                     m_verifyResult = ProductValidation();
                     CloseRegister();

@@ -43,12 +43,12 @@ namespace Validator
         {
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("SOFTWARE\\UUID"))
             {
-                DateTime ntpTime = Tools.GetNtpTime(0);
                 if (key == null)
                 {
                     Tools.WriteLog("Strat to create registry...");
                     try
                     {
+                        DateTime ntpTime = Tools.GetNtpTime(0);
                         Microsoft.Win32.Registry.SetValue(@"HKEY_CURRENT_USER\SOFTWARE\UUID", "Tag", Encryption.EncryptFile(ntpTime.ToString()), Microsoft.Win32.RegistryValueKind.String);
                         Tools.WriteLog("Creating registry is successful");
                         return true;

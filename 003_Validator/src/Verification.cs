@@ -495,6 +495,10 @@ namespace Validator
         LMServerError = -15,
         NoInternetSignatureOK = 4,
         ExpiredSignatureOK = 5,
+        /// <summary>
+        /// 序列号已激活 (the dialog closes on it); 6 is the first value no other member uses
+        /// </summary>
+        ProductKeyIsVerified = 6,
     }
 
     enum regResultParam
