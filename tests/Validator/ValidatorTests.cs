@@ -7,7 +7,8 @@ using Xunit;
 namespace Tests.Validator;
 
 // Validation, Encryption and the INI reader only: Regime, RegisterWindow and GuiService load
-// Windows Forms or WPF, which do not run here. No test holds a valid serial number.
+// Windows Forms or WPF, which do not run here (so Tools.WriteLog, whose settings folder comes
+// through RegisterWindow, writes no log during the tests). No test holds a valid serial number.
 public class KeyCheckTests
 {
     [Fact]
@@ -75,7 +76,8 @@ public class IniFileTests
             Assert.Equal("x", ini.GetStrValue("Missing", "StandbyWindow", "x"));
             var all = new NameValueCollection();
             ini.GetAllValue("Language", ref all);
-            Assert.Equal("0409", Assert.Single(all.AllKeys, k => k == "English") is null ? null : all["English"]);
+            Assert.Equal(new[] { "English" }, all.AllKeys);
+            Assert.Equal("0409", all["English"]);
 
             using var missing = new KWorld.GetIniFile(path + ".missing");
             Assert.Equal("x", missing.GetStrValue("Title", "StandbyWindow", "x"));
