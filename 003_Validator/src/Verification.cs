@@ -496,7 +496,7 @@ namespace Validator
         NoInternetSignatureOK = 4,
         ExpiredSignatureOK = 5,
         /// <summary>
-        /// 序列号已激活 (the dialog closes on it); 6 is the first value no other member uses
+        /// 序列号已验证: the register window closes on it. 6, a value no other member has.
         /// </summary>
         ProductKeyIsVerified = 6,
     }
