@@ -24,8 +24,11 @@ internal unsafe partial class Module1
 	static nint s_NotificationManager, s_OperationManager, s_PropertyManager, s_ExtendedDisplayController,
 		s_VirtualUVCDeviceController, s_VirtualUVCServiceBroker, s_TaskObserver;
 
+	// Deleting a player also frees the managers it made (Module1.Player.cs).
 	internal static void delete(void* p0, ulong p1)
 	{
+		if (s_Players.TryRemove((nint)p0, out Player player))
+			FreePlayer(player);
 		NativeMemory.Free(p0);
 	}
 	#endregion

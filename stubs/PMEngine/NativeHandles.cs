@@ -8,6 +8,8 @@
 public struct PMPlayerWin_Export { }
 public struct BelongingsManagerWin_Export { }
 public struct CommandManagerWin_Export { }
+public struct PMPBCWin_Export { }
+public struct PMJobWin_Export { }
 public struct NotificationManagerWin_Export { }
 public struct OperationManagerWin_Export { }
 public struct PMOperationWin_Export { }

@@ -14,5 +14,9 @@ namespace IxroVo
 	public delegate void OnExecuteHandler(string OperatinoName, Dictionary<string, object> InData, Dictionary<string, object> OutData);
 	public delegate void OnReturnHandler(string OperatinoName, Dictionary<string, object> InData);
 	public delegate void ExecRequestHandler(OperationManaged Operation, [MarshalAs(UnmanagedType.U1)] bool bWait);
+	// A playback controller's answers: to a command, a peer command or a job, and a command the peer sends.
+	public delegate void PBCReturnHandler(Dictionary<string, object> InData, Dictionary<string, object> OutData);
+	public delegate void CommandHandler(Dictionary<string, object> InData, Dictionary<string, object> OutData);
+	public delegate void JobEventHandler(Dictionary<string, object> InData, Dictionary<string, object> OutData);
 	#endregion
 }

@@ -31,4 +31,18 @@ namespace IxroVo
 		bool RemoveOperation(uint BindingID);
 	}
 	#endregion
+
+	#region IPMPBCGUIDelegate
+	/// <summary>
+	/// The GUI side of a playback controller (PMPBCManaged.SetGUIDelegate): the engine asks it before a
+	/// feature starts and tells it of feature and connection states (1002 started, 1004 stopped).
+	/// </summary>
+	public interface IPMPBCGUIDelegate
+	{
+		bool CanFeatureStart(string FeatureName);
+		void BeforeFeatureStart(string FeatureName, object FeatureHandle);
+		void OnFeatureStatusChanged(string FeatureName, object FeatureHandle, int State, Dictionary<string, object> Info);
+		void OnPBCStatusChanged(object PBCHandle, int State, Dictionary<string, object> Info);
+	}
+	#endregion
 }

@@ -573,7 +573,7 @@ namespace IxroVo
 	/// <summary>
 	/// Wraps the pointer from Module1.GetNotificationManagerWin_Export; Dispose only clears it.
 	/// </summary>
-	public sealed class NotificationManagerManaged : IDisposable
+	public sealed partial class NotificationManagerManaged : IDisposable
 	{
 		[Description("NotificationManager wrapper for managed cpp")]
 		[Category("IxroVo")]
@@ -1096,7 +1096,7 @@ namespace IxroVo
 	/// Wraps the pointer from Module1.GetOperationManagerWin_Export; Dispose only clears it, and
 	/// there is no finalizer.
 	/// </summary>
-	public sealed class OperationManagerManaged : IDisposable
+	public sealed partial class OperationManagerManaged : IDisposable
 	{
 		[Description("OperationManager wrapper for managed cpp")]
 		[Category("IxroVo")]

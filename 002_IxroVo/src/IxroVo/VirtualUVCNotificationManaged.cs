@@ -64,7 +64,7 @@ namespace IxroVo
 	#endregion
 
 	#region VirtualUVCDeviceControllerWinManaged
-	public sealed class VirtualUVCDeviceControllerWinManaged : IDisposable
+	public sealed partial class VirtualUVCDeviceControllerWinManaged : IDisposable
 	{
 		#region Construction/Destroy
 		[Category("IxroVo")]
