@@ -13,7 +13,6 @@ using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Controls.Hosting;
 using Microsoft.Maui.Hosting;
-using WinSystem;
 using IxroVo;
 using Microsoft.UI.Windowing;
 using Windows.Graphics.Capture;

@@ -21,8 +21,8 @@ namespace SelbeNix
                 {
                     // The six-digit hex string is read as an opaque RGB colour, 24507A, the same
                     // tint used in the per-window title bar colours below.
-                    TitleBar.SetColor(Color.FromArgb("24507A"));
-                    TitleBar.SetStyle(TitleBarStyle.LightContent);
+                    StatusBar.SetColor(Color.FromArgb("24507A"));
+                    StatusBar.SetStyle(StatusBarStyle.LightContent);
                     events.AddWindows(wndLifeCycleBuilder =>
                     {
                         wndLifeCycleBuilder.OnWindowCreated(window =>

@@ -2,7 +2,6 @@ namespace SelbeNix.Controls;
 
 using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Maui.Core;
-using Microsoft.Maui.Animations;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Controls.Xaml;

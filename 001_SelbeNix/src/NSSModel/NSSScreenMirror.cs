@@ -8,7 +8,6 @@
  * OnScreenChanged reads that status and raises ScreenChanged.
  */
 using System;
-using System.Windows.Forms;
 using System.Collections.Generic;
 using IxroVo;
 

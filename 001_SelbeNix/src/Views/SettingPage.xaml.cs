@@ -3,7 +3,6 @@ namespace SelbeNix.Views;
 using SelbeNix.Models;
 using SelbeNix.ViewModels;
 using CommunityToolkit.Maui.Views;
-using Microsoft.UI.Xaml.Controls;
 using System.Diagnostics;
 using static SelbeNix.Models.DocumentService;
 
