@@ -495,6 +495,11 @@ namespace Validator
         LMServerError = -15,
         NoInternetSignatureOK = 4,
         ExpiredSignatureOK = 5,
+        /// <summary>
+        /// 序列号已验证: the key is verified, which RegProduct reports as NoError; the register
+        /// window closes on it.
+        /// </summary>
+        ProductKeyIsVerified = NoError,
     }
 
     enum regResultParam
