@@ -83,7 +83,6 @@ namespace SelbeNix
 
             builder.Services.AddSingleton<Services.PBCCommandAssistant>();
 
-            builder.Services.AddSingleton<Services.VirtualDeviceController>();
             // Consumers ask for ISerializerService and receive the single JsonSerializerService.
             builder.Services.AddSingleton<Services.ISerializerService, Services.JsonSerializerService>();
             // Registers the existing FileSaver.Default instance itself rather than having the
@@ -92,17 +91,9 @@ namespace SelbeNix
 
             builder.Services.AddSingleton<ViewModels.SettingViewModel>();
 
-            // audio service
-            builder.Services.AddSingleton<Services.AudioEndpointService>();
-
-            // desktop share
-            builder.Services.AddSingleton<EnumDesktopActiveWindows>();
-
             builder.Services.AddSingleton<ViewModels.ConferenceGuidViewModel>();
 
             builder.Services.AddSingleton<ViewModels.AMSViewModel>();
-
-            builder.Services.AddSingleton<Services.RxRemoteDesktop>();
 
             return builder.Build();
         }

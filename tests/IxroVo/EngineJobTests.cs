@@ -125,8 +125,10 @@ public class EngineJobTests
     {
         using var player = NewPlayer();
         var states = new BlockingCollection<Dictionary<string, object>>();
-        NotificationManagerManaged.defaultNotificationManager().AddNotification("PM_Notification_Domain_Status_Changed", states.Add);
-        player.LoginDomain("LiveDomain_Lan", "", "", "PM_Notification_Domain_Status_Changed");
+        // A name of its own: the program's PMSystem, when a test has made one, probes the domain on
+        // its usual status notification and would mix its reports with this test's.
+        NotificationManagerManaged.defaultNotificationManager().AddNotification("Test_Domain_Status_Changed", states.Add);
+        player.LoginDomain("LiveDomain_Lan", "", "", "Test_Domain_Status_Changed");
 
         Assert.Equal(PMDomainStatus.P_DOMAINSTATUS_CONNECTING, (PMDomainStatus)Next(states)["STATE"]);
         Dictionary<string, object> connected = Next(states);

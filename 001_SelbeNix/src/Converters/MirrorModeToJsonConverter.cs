@@ -4,7 +4,7 @@ using System.Text.Json.Serialization;
 
 namespace SelbeNix.Converters;
 
-using static NSSModel;
+using NSSModel;
 
 /// <summary>
 /// Custom Json converter to save the mirrormode in a human-readable way

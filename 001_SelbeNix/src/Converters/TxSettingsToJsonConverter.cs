@@ -77,9 +77,14 @@ internal class TxSettingsToJsonConverter : JsonConverter<TxSettings>
                             reader.Read();
                             settings.VSpkVolBooster = reader.GetDouble();
                         }
+                        else if (reader.ValueTextEquals("MirrorMode"))
+                        {
+                            reader.Read();
+                            settings.MirrorMode = JsonSerializer.Deserialize<NSSModel.MirrorMode>(ref reader, options);
+                        }
                         else
                         {
-                            isValid = false;
+                            reader.Skip();
                         }
                         break;
                 }
@@ -99,6 +104,8 @@ internal class TxSettingsToJsonConverter : JsonConverter<TxSettings>
 
         writer.WriteString("MachineName", value.MachineName);
         writer.WriteString("UniqueCode", value.UniqueCode);
+        writer.WritePropertyName("MirrorMode");
+        JsonSerializer.Serialize(writer, value.MirrorMode, options);
         writer.WriteBoolean("IsMirrorExtdMode", value.IsMirrorExtdMode);
         writer.WriteString("PrefLanguage", value.PrefLanguage);
         writer.WriteBoolean("DisplayVideoConGuide", value.DisplayVideoConGuide);

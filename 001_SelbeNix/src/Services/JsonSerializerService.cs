@@ -6,7 +6,7 @@ public class JsonSerializerService : ISerializerService
 {
     private readonly JsonSerializerOptions options = new()
     {
-        Converters = { new ColorToJsonConverter(), new BelongingsRecordManagedToJsonConverter(), new TxSettingsToJsonConverter() }
+        Converters = { new ColorToJsonConverter(), new BelongingsRecordManagedToJsonConverter(), new TxSettingsToJsonConverter(), new MirrorModeToJsonConverter() }
     };
 
     public async Task<Stream> Serialize<T>(T @object, CancellationToken cancellationToken)

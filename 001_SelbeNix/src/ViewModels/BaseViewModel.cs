@@ -2,8 +2,11 @@ using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace SelbeNix.ViewModels
 {
-    public partial class BaseViewModel: ObservableObject
+    public partial class BaseViewModel: ObservableRecipient
     {
+        [ObservableProperty]
+        string title;
+
         public BaseViewModel()
         {
         }

@@ -396,7 +396,7 @@ public partial class MainViewModel : BaseViewModel, BelongingsScanObserver
                 // record.
                 IxroVo.BelongingsRecordManaged managedRecord = new()
                 {
-                    m_Address = theRx.ip_Add,
+                    m_Address = theRx.Ip_Add,
                     m_bValid = true,
                     m_Port = 6618,
                     m_WantedFeature = IxroVo.RequestOfBService.RequestSingleConnection,

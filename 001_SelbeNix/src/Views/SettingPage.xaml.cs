@@ -4,7 +4,6 @@ using SelbeNix.Models;
 using SelbeNix.ViewModels;
 using CommunityToolkit.Maui.Views;
 using System.Diagnostics;
-using static SelbeNix.Models.DocumentService;
 
 public partial class SettingPage : Popup
 {
