@@ -10,7 +10,6 @@ namespace Validator
         public static string m_productName;
         public static string m_productVersion;
         public static string m_productHwinfoPublicKey;
-        public static string m_ntpServer;
 
         public static void ReadConfig()
         {
@@ -26,7 +25,6 @@ namespace Validator
                         m_productName = References.GetStrValue("Validator", "productName", "viewsyncshare");
                         m_productVersion = References.GetStrValue("Validator", "productVersion", "syvomex_1");
                         m_productHwinfoPublicKey = References.GetStrValue("Validator", "productHwinfoPublicKey", defaultPublicKey);
-                        m_ntpServer = References.GetStrValue("Validator", "ntpServer", Tools.DefaultNtpServer);
                     }
                     References.Dispose();
                 }
@@ -36,7 +34,6 @@ namespace Validator
                     m_productName = "viewsyncshare";
                     m_productVersion = "syvomex_1";
                     m_productHwinfoPublicKey = defaultPublicKey;
-                    m_ntpServer = Tools.DefaultNtpServer;
                 }
             }
         }

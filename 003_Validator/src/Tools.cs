@@ -18,7 +18,10 @@ namespace Validator
         /// </summary>
         private static readonly DateTime KeyDateEpoch = new DateTime(2000, 1, 1);
 
-        public const string DefaultNtpServer = "pool.ntp.org";
+        /// <summary>
+        /// The public time server whose date the trial and the serial number's expiry are checked against.
+        /// </summary>
+        private const string NtpServer = "pool.ntp.org";
 
         /// <summary>
         /// Appends a time-stamped line to Validator.log in the settings folder (the folder of Config.dat).
@@ -38,13 +41,13 @@ namespace Validator
         }
 
         /// <summary>
-        /// The current time from the SNTP server that Position.ini names ([Validator] ntpServer), in UTC
+        /// The current time from the SNTP server NtpServer, in UTC
         /// moved by utcOffsetHours (0 gives UTC). Throws when the server does not answer: the local clock
         /// is never used in its place, since the trial and the serial number's date are checked against it.
         /// </summary>
         public static DateTime GetNtpTime(int utcOffsetHours)
         {
-            string server = Regime.m_ntpServer ?? DefaultNtpServer;
+            string server = NtpServer;
             byte[] packet = new byte[48];
             packet[0] = 0x1B; // leap indicator 0, version 3, mode 3 (client)
 

@@ -318,7 +318,16 @@ namespace Validator
 
             string[] keyParts = config.key.Split('-');
             //取得license的产品验证时间
-            DateTime dateNow = Tools.GetNtpTime(0);//NTP服务的时间
+            DateTime dateNow;
+            try
+            {
+                dateNow = Tools.GetNtpTime(0);//NTP服务的时间
+            }
+            catch
+            {
+                Console.WriteLine("-11 NoInternet");
+                return unregResultParam.NoInternet;
+            }
             DateTime dateProductKey = Tools.GetValidDate(keyParts[5]);
 
             string cpuid = HardwareInfo.GetCPUID().Trim();
@@ -496,8 +505,7 @@ namespace Validator
         NoInternetSignatureOK = 4,
         ExpiredSignatureOK = 5,
         /// <summary>
-        /// 序列号已验证: the key is verified, which RegProduct reports as NoError; the register
-        /// window closes on it.
+        /// 序列号已验证
         /// </summary>
         ProductKeyIsVerified = NoError,
     }
