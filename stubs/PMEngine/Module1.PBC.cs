@@ -1,7 +1,9 @@
 /*
  * STAND-IN for the native engine (the C++ half of IxroVo), not the product's code.
  * Connections (playback controllers) to the receivers of Module1.Player.cs. Connect checks the
- * password against the receiver's PIN. Commands, peer commands and jobs are answered from an engine
+ * password against the receiver's PIN. GetProperty answers IsAdminExist, IsRxControlBackChannel and
+ * IsConferenceControlDisable, and the CheckAdminExist command AdminExist, from the receiver connected
+ * to. Commands, peer commands and jobs are answered from an engine
  * thread with "ErrorCode" 0 and the "UserData" handed in; the receivers send no commands of their
  * own. A NS_CMD_Transfer job starts the feature its "FeatureID" names (the GUI delegate's
  * CanFeatureStart, BeforeFeatureStart, then OnFeatureStatusChanged 1002); PM_PBC_CMD_StopFeature
@@ -19,6 +21,7 @@ internal unsafe partial class Module1
 	#region Connections
 	sealed class PBC
 	{
+		public Receiver Receiver;
 		public IPMPBCGUIDelegate GUIDelegate;
 		public readonly ConcurrentDictionary<object, (string Command, CommandHandler Handler)> CommandHandlers = new();
 		public readonly ConcurrentDictionary<string, object> Features = new();
@@ -26,13 +29,6 @@ internal unsafe partial class Module1
 	}
 
 	static readonly ConcurrentDictionary<nint, PBC> s_PBCs = new();
-
-	// What a connection to the stand-in's receivers reports: no control back channel, conference
-	// control on, no administrator.
-	static readonly Dictionary<string, object> s_PBCProperties = new()
-	{
-		["IsRxControlBackChannel"] = false, ["IsConferenceControlDisable"] = false, ["IsAdminExist"] = false,
-	};
 
 	static PBC PBCOf(PMPBCWin_Export* p)
 	{
@@ -47,7 +43,7 @@ internal unsafe partial class Module1
 		if (!string.IsNullOrEmpty(r.Pin) && r.Pin != record.m_Password)
 			return Sys_PMErrCode.PMPLAYER_BelongingsWrongPassword;
 		*pbc = New<PMPBCWin_Export>();
-		s_PBCs[(nint)(*pbc)] = new PBC();
+		s_PBCs[(nint)(*pbc)] = new PBC { Receiver = r };
 		return Sys_PMErrCode.PMP_RCODE_OK;
 	}
 
@@ -74,9 +70,18 @@ internal unsafe partial class Module1
 			pbc.GUIDelegate = gui;
 	}
 
+	// The receiver's own flags from the receivers file (false when the file leaves them out).
 	internal static bool GetPbcProperty(PMPBCWin_Export* p, string name, ref object value)
 	{
-		if (PBCOf(p) == null || !s_PBCProperties.TryGetValue(name, out object found))
+		Receiver r = PBCOf(p)?.Receiver;
+		object found = name switch
+		{
+			"IsAdminExist" => r?.IsAdminExist,
+			"IsRxControlBackChannel" => r?.IsRxControlBackChannel,
+			"IsConferenceControlDisable" => r?.IsConferenceControlDisable,
+			_ => null,
+		};
+		if (found == null)
 			return false;
 		value = found;
 		return true;
@@ -139,13 +144,14 @@ internal unsafe partial class Module1
 
 	internal static bool IssuePbcCommand2Peer(PMPBCWin_Export* p, string command, Dictionary<string, object> args, PBCReturnHandler handler, uint exchangeID, object userData)
 	{
-		if (PBCOf(p) == null)
+		PBC pbc = PBCOf(p);
+		if (pbc == null)
 			return false;
 		ThreadPool.QueueUserWorkItem(_ =>
 		{
 			Dictionary<string, object> answer = Answer(userData);
 			if (command == "CheckAdminExist")
-				answer["AdminExist"] = s_PBCProperties["IsAdminExist"];
+				answer["AdminExist"] = pbc.Receiver.IsAdminExist;
 			handler?.Invoke(answer, new Dictionary<string, object>());
 		});
 		return true;

@@ -4,7 +4,9 @@
  * read, at each scan, probe and connect, from the JSON file that the environment variable
  * PMENGINE_RECEIVERS names (none when it is unset; receivers.sample.json is an example):
  *   [{"name": string, "address": string, "port": int, "pin": string ("" = none needed),
- *     "attributes": int, "version": "major.minor.build", "mac": "00-11-22-33-44-55"}, ...]
+ *     "attributes": int, "version": "major.minor.build", "mac": "00-11-22-33-44-55",
+ *     "isAdminExist": bool, "isRxControlBackChannel": bool, "isConferenceControlDisable": bool}, ...]
+ *   (the three booleans are optional, false when absent)
  * A scan and a domain probe report each receiver through PM_Notification_Belongings_Scan_Status
  * from an engine thread, then end. A domain login (any user) reports CONNECTING, then CONNECTED
  * with the domain's handle, through the notification the caller names.
@@ -21,7 +23,8 @@ using IxroVo;
 internal unsafe partial class Module1
 {
 	#region Receivers
-	sealed record Receiver(string Name, string Address, int Port, string Pin, int Attributes, string Version, string Mac);
+	sealed record Receiver(string Name, string Address, int Port, string Pin, int Attributes, string Version, string Mac,
+		bool IsAdminExist = false, bool IsRxControlBackChannel = false, bool IsConferenceControlDisable = false);
 
 	static List<Receiver> ReadReceivers()
 	{
@@ -94,7 +97,6 @@ internal unsafe partial class Module1
 	{
 		public BelongingsManagerWin_Export* BelongingsManager;
 		public CommandManagerWin_Export* CommandManager;
-		public string HostName;
 		public readonly ConcurrentDictionary<IntPtr, string> Domains = new();
 		public int ScanRun, ProbeRun;
 	}
@@ -141,11 +143,9 @@ internal unsafe partial class Module1
 		return player == null ? null : player.CommandManager;
 	}
 
+	// Receivers here do not see the sender's host name.
 	internal static void SetHostName(PMPlayerWin_Export* p, string hostName)
 	{
-		Player player = PlayerOf(p);
-		if (player != null)
-			player.HostName = hostName;
 	}
 
 	internal static void LoginDomain(PMPlayerWin_Export* p, string domain, string user, string password, string notification)

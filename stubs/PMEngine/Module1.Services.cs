@@ -1,11 +1,10 @@
 /*
  * STAND-IN for the native engine (the C++ half of IxroVo), not the product's code.
  * Notifications: listeners by name for the whole process; a post hands its data to each listener
- * of that name on the posting thread. Operations: each goes to the executor registered under the
- * name it is meant for (the stand-in's receivers send none, so only the engine posts them).
+ * of that name on the posting thread. Operations: the stand-in's receivers send none, so no
+ * operation reaches the executors registered for them.
  * Log: OutputLogMessage appends a line to the file that the PM_Player_Config_LogFile notification
- * names. Virtual devices: there are none on this machine; the controller records the app that
- * opened it.
+ * names. Virtual devices: there are none on this machine.
  */
 using System;
 using System.Collections.Concurrent;
@@ -47,36 +46,17 @@ internal unsafe partial class Module1
 	#endregion
 
 	#region Operations
-	sealed record Operation(Action Run, bool OwnExecutor);
-
-	static readonly ConcurrentDictionary<string, ExecRequestManaged> s_Executors = new();
-	static readonly ConcurrentDictionary<nint, Operation> s_Operations = new();
-
 	internal static void RegisterExecutor(OperationManagerWin_Export* p, string name, ExecRequestManaged executor)
 	{
-		s_Executors[name] = executor;
-	}
-
-	// Hands an operation to the executor registered under executorName; false when there is none.
-	internal static bool PostOperation(string executorName, Action run, bool ownExecutor, bool wait)
-	{
-		if (!s_Executors.TryGetValue(executorName, out ExecRequestManaged executor))
-			return false;
-		PMOperationWin_Export* op = New<PMOperationWin_Export>();
-		s_Operations[(nint)op] = new Operation(run, ownExecutor);
-		executor.raise_ListenerEvent(new OperationManaged(op), wait);
-		return true;
 	}
 
 	internal static bool DoesExecutorDef(PMOperationWin_Export* op)
 	{
-		return s_Operations.TryGetValue((nint)op, out Operation operation) && operation.OwnExecutor;
+		return false;
 	}
 
 	internal static void ExecOperation(PMOperationWin_Export* op)
 	{
-		if (s_Operations.TryGetValue((nint)op, out Operation operation))
-			operation.Run();
 	}
 	#endregion
 
@@ -105,16 +85,12 @@ internal unsafe partial class Module1
 	#endregion
 
 	#region Virtual devices
-	static uint s_VirtualDeviceApp;
-
 	internal static void DeviceInit(VirtualUVCDeviceControllerWin_Export* p, uint appID)
 	{
-		s_VirtualDeviceApp = appID;
 	}
 
 	internal static void DeviceFree(VirtualUVCDeviceControllerWin_Export* p)
 	{
-		s_VirtualDeviceApp = 0;
 	}
 	#endregion
 }

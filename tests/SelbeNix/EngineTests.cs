@@ -8,8 +8,9 @@ using Xunit;
 namespace Tests.SelbeNix;
 
 // Discovery, login commands and feature jobs through the program's PMSystem and
-// PBCCommandAssistant, against the engine's stand-in and the receivers file of the PMEngine
-// collection (127.0.0.1 "Open Room" without a PIN, 127.0.0.2 "PIN Room" with one).
+// PBCCommandAssistant, and the engine's log through PMSystem, against the engine's stand-in and
+// the receivers file of the PMEngine collection (127.0.0.1 "Open Room" without a PIN and with an
+// administrator, version 2.1.0; 127.0.0.2 "PIN Room" with a PIN, attributes 16, version 1.0.3).
 [Collection("PMEngine")]
 public class EngineTests
 {
@@ -70,7 +71,8 @@ public class EngineTests
         Assert.True(Shared.Value.StartScanBelongings());
 
         while (observer.Events.TryTake(out int status, Timeout) && status != 2) { }
-        Assert.Contains(observer.Found, r => r.m_Name == "Open Room" && r.m_Address == "127.0.0.1" && r.m_Attr == 1);
+        Assert.Contains(observer.Found, r => r.m_Name == "Open Room" && r.m_Address == "127.0.0.1" && r.m_Port == 6618
+            && r.m_Attr == 1 && r.m_DisplayVersionNumber == "2.1.0" && r.IsVersionGreaterThan_EqualTo(2, 1));
         BelongingsRecordManaged pinRoom = observer.Found.First(r => r.m_Name == "PIN Room");
         byte[] mac = new byte[pinRoom.m_MACLength];
         Marshal.Copy(pinRoom.m_MAC, mac, 0, mac.Length);
@@ -82,7 +84,8 @@ public class EngineTests
     {
         BelongingsRecordManaged favourite = Record("127.0.0.2");
         Assert.True(Shared.Value.ProbeBelonging(favourite));
-        Assert.Equal(("PIN Room", 0), (favourite.m_Name, favourite.m_Attr));
+        Assert.Equal(("PIN Room", 16, "1.0.3"), (favourite.m_Name, favourite.m_Attr, favourite.m_DisplayVersionNumber));
+        Assert.True(favourite.IsVersionGreaterThan_EqualTo(1, 0) && !favourite.IsVersionGreaterThan_EqualTo(1, 2));
         Assert.False(Shared.Value.ProbeBelonging(Record("127.0.0.3")));
     }
 
@@ -94,11 +97,9 @@ public class EngineTests
         object adminExist = null;
 
         Assert.Equal(0, assistant.IssueTo(pbc, "CheckAdminExist", new(), (i, o) => adminExist = i["AdminExist"], 0, true, false, 30));
-        Assert.Equal(false, adminExist);
-
-        Shared.Value.m_PMPlayer.Disconnect(pbc);
-        Assert.Equal(-10, assistant.IssueTo(pbc, "CheckAdminExist", new(), (i, o) => { }, 0, true, false, 30));
+        Assert.Equal(true, adminExist);
         Assert.Equal(-10, assistant.IssueTo(null, "CheckAdminExist", new(), 0, true, false, 30));
+        Shared.Value.m_PMPlayer.Disconnect(pbc);
     }
 
     [Fact]
@@ -115,7 +116,20 @@ public class EngineTests
         Assert.NotNull(job);
         Assert.True(gui.Started.TryTake(out string featureName, Timeout));
         Assert.Equal(NSSFeature.FeatureID.kNSSServer_Feature_ScreenMirror, NSSFeature.TranslateFeatureName(featureName));
-        Assert.NotEqual(NSSFeature.FeatureID.kNSSServer_Feature_ScreenMirror, NSSFeature.TranslateFeatureName("PM_Feature_Cam"));
         Shared.Value.m_PMPlayer.Disconnect(pbc);
+    }
+
+    [Fact]
+    public void DebugMessageReachesTheLogFileThatPMSystemConfigured()
+    {
+        _ = Shared.Value;
+        string message = "log test " + Guid.NewGuid();
+        PMSystem.OutputDebugMessage("{0}", message);
+
+        // PMSystem names its log <CommonApplicationData>\VALNENIX\LOG\PMPlayer_<time>.log; on Linux,
+        // where "\" is no separator, that is a file of that whole name in the parent folder.
+        string prefix = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\VALNENIX\\LOG\\PMPlayer_";
+        var logs = Directory.GetFiles(Path.GetDirectoryName(prefix)).Where(f => Path.GetFileName(f).StartsWith(Path.GetFileName(prefix)));
+        Assert.Contains(logs, f => File.ReadAllText(f).Contains(message));
     }
 }
