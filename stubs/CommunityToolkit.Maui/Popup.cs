@@ -1,42 +1,65 @@
 /*
  * Stand-in for CommunityToolkit.Maui's Popup and ShowPopupAsync (the package is not served here).
- * ShowPopupAsync shows the popup as the content of a modal page pushed on the given page's
- * navigation and completes with the value passed to Close, or null when the modal page is taken
- * away without Close.
+ * ShowPopupAsync lays the popup, centred on a dimmed layer, over the content of the given page (a
+ * ContentPage) without navigating, so the page gets no Appearing or Disappearing. Close takes the
+ * popup away first, then completes ShowPopupAsync with the value passed to it; a popup shown right
+ * after it stays up.
  */
 namespace CommunityToolkit.Maui.Views
 {
     public class Popup : ContentView
     {
-        ContentPage? host;
+        Action? remove;
         TaskCompletionSource<object?>? result;
 
         /// <summary> Closes the popup; the ShowPopupAsync that showed it returns <paramref name="result"/>. </summary>
         public void Close(object? result = null)
         {
-            if (this.result?.TrySetResult(result) == true && host is ContentPage page)
+            OnUIThread(() =>
             {
-                page.Dispatcher.Dispatch(async () =>
-                {
-                    if (page.Navigation.ModalStack.Contains(page))
-                        await page.Navigation.PopModalAsync();
-                });
-            }
+                Action? removePopup = remove;
+                remove = null;
+                removePopup?.Invoke();
+                this.result?.TrySetResult(result);
+            });
         }
 
         internal Task<object?> Show(Page page)
         {
+            var host = (ContentPage)page;
             result = new TaskCompletionSource<object?>();
-            host = new ContentPage { Content = this };
-            var shown = host;
-            // Hidden by a page pushed over it is not closed; gone from the modal stack is.
-            shown.Disappearing += (s, e) => page.Dispatcher.Dispatch(() =>
+            OnUIThread(() =>
             {
-                if (!page.Navigation.ModalStack.Contains(shown))
-                    this.result?.TrySetResult(null);
+                View content = host.Content;
+                var layer = new Grid();
+                var overlay = new Grid { BackgroundColor = Color.FromRgba(0, 0, 0, 0.4) };
+                HorizontalOptions = LayoutOptions.Center;
+                VerticalOptions = LayoutOptions.Center;
+                overlay.Add(this);
+                host.Content = layer;
+                layer.Add(content);
+                layer.Add(overlay);
+                // A popup shown over this one wraps the layer; this one then leaves only its overlay.
+                remove = () =>
+                {
+                    layer.Remove(overlay);
+                    overlay.Remove(this);
+                    if (host.Content == layer)
+                    {
+                        layer.Remove(content);
+                        host.Content = content;
+                    }
+                };
             });
-            page.Dispatcher.Dispatch(async () => await page.Navigation.PushModalAsync(shown));
             return result.Task;
+        }
+
+        void OnUIThread(Action action)
+        {
+            if (Dispatcher.IsDispatchRequired)
+                Dispatcher.Dispatch(action);
+            else
+                action();
         }
     }
 

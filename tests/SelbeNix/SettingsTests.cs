@@ -35,13 +35,6 @@ public class SettingsTests
     }
 
     [Fact]
-    public async Task PreferencesReadOnPastAKeyTheyDoNotKnow()
-    {
-        TxSettings read = await Serializer.Deserialize<TxSettings>(Stream("""{"MachineName":"PC","Theme":{"Dark":true},"OTA_Url":"https://ota.example","AutoCheckForUpdate":true}"""));
-        Assert.Equal(("PC", "https://ota.example", true), (read.MachineName, read.OTA_Url, read.AutoCheckForUpdate));
-    }
-
-    [Fact]
     public async Task CorruptOrEmptyPreferencesFailSoTheDefaultsStay()
     {
         await Assert.ThrowsAnyAsync<JsonException>(async () => await Serializer.Deserialize<TxSettings>(Stream("""{"MachineName":"PC","UniqueCo""")));
@@ -76,6 +69,9 @@ public class SettingsTests
         {
             strings.SetCulture(new CultureInfo("zh-TW"));
             Assert.Equal(("zh-TW", "zh-TW", 1), (strings.GetCurAppLanguage(), CultureInfo.CurrentUICulture.Name, told));
+            Assert.Equal("登入失敗", strings["Login_Fail_Timeout_Title"]);
+            strings.SetCulture(new CultureInfo("en"));
+            Assert.Equal("Login failed", strings["Login_Fail_Timeout_Title"]);
             strings.SetCulture(new CultureInfo("en-GB"));
             Assert.Equal("en", strings.GetCurAppLanguage());
             strings.SetCulture(new CultureInfo("fr-FR"));

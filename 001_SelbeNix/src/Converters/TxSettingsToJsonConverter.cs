@@ -84,7 +84,7 @@ internal class TxSettingsToJsonConverter : JsonConverter<TxSettings>
                         }
                         else
                         {
-                            reader.Skip();
+                            isValid = false;
                         }
                         break;
                 }

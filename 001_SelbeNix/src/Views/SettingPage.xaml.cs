@@ -13,7 +13,7 @@ public partial class SettingPage : Popup
         eHelpPageId,
         eAboutPageId
     }
-    private int count = 0;
+    private int count = 1;
     private ePageId curSelectPage = ePageId.eNormalPageId;
     private Microsoft.Maui.Graphics.Color _White = Microsoft.Maui.Graphics.Color.FromArgb("FFFFFF");
     private Microsoft.Maui.Graphics.Color _Carrot = Microsoft.Maui.Graphics.Color.FromArgb("EE9523");
