@@ -41,13 +41,12 @@ namespace Validator
         }
 
         /// <summary>
-        /// The current time from the SNTP server NtpServer, in UTC
-        /// moved by utcOffsetHours (0 gives UTC). Throws when the server does not answer: the local clock
-        /// is never used in its place, since the trial and the serial number's date are checked against it.
+        /// The current time from the SNTP server NtpServer, in UTC moved by utcOffsetHours (0 gives UTC).
+        /// Throws when the server does not answer: the local clock is never used in its place, since the
+        /// trial and the serial number's date are checked against it.
         /// </summary>
         public static DateTime GetNtpTime(int utcOffsetHours)
         {
-            string server = NtpServer;
             byte[] packet = new byte[48];
             packet[0] = 0x1B; // leap indicator 0, version 3, mode 3 (client)
 
@@ -55,14 +54,14 @@ namespace Validator
             {
                 udp.Client.SendTimeout = 3000;
                 udp.Client.ReceiveTimeout = 3000;
-                udp.Connect(server, 123);
+                udp.Connect(NtpServer, 123);
                 udp.Send(packet, packet.Length);
                 IPEndPoint remote = null;
                 packet = udp.Receive(ref remote);
             }
             if (packet.Length < 48 || (packet[1] == 0))
             {
-                throw new InvalidDataException("The time server " + server + " sent no time.");
+                throw new InvalidDataException("The time server " + NtpServer + " sent no time.");
             }
 
             // Transmit timestamp: seconds and fraction since 1900-01-01 UTC, big-endian, at bytes 40-47.

@@ -1,6 +1,7 @@
 /*
  * Stand-in for CommunityToolkit.Maui's StatusBar (the package is not served here): the colour and
- * content style the app asks of the host's status/title bar, kept for the platform to apply.
+ * content style the app asks of the host's status bar. This host has no status bar, so the
+ * requests change nothing.
  */
 namespace CommunityToolkit.Maui.Core
 {
@@ -16,11 +17,12 @@ namespace CommunityToolkit.Maui.Core.Platform
 {
     public static class StatusBar
     {
-        public static Color? Color { get; private set; }
-        public static CommunityToolkit.Maui.Core.StatusBarStyle Style { get; private set; }
+        public static void SetColor(Color? color)
+        {
+        }
 
-        public static void SetColor(Color? color) => Color = color;
-
-        public static void SetStyle(CommunityToolkit.Maui.Core.StatusBarStyle statusBarStyle) => Style = statusBarStyle;
+        public static void SetStyle(CommunityToolkit.Maui.Core.StatusBarStyle statusBarStyle)
+        {
+        }
     }
 }

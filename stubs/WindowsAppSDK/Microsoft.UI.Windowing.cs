@@ -47,8 +47,6 @@ namespace Microsoft.UI.Windowing
 
     public class AppWindowTitleBar
     {
-        global::Windows.Graphics.RectInt32[] dragRectangles = [];
-
         public bool ExtendsContentIntoTitleBar { get; set; }
         public int LeftInset => 0;
         public int RightInset => 0;
@@ -60,7 +58,10 @@ namespace Microsoft.UI.Windowing
         public global::Windows.UI.Color? ButtonPressedBackgroundColor { get; set; }
         public IconShowOptions IconShowOptions { get; set; }
 
-        public void SetDragRectangles(global::Windows.Graphics.RectInt32[] value) => dragRectangles = value;
+        // No host title bar here: there is nothing to drag.
+        public void SetDragRectangles(global::Windows.Graphics.RectInt32[] value)
+        {
+        }
     }
 
     public class AppWindowPresenter
