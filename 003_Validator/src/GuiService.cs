@@ -43,7 +43,7 @@ namespace Validator
             System.Console.WriteLine("validator - sLanguageName = " + sLanguageName);
             System.Console.WriteLine("validator - sLanguageCode2 = " + sLanguageCode);
 
-            LanguageIniPath = LanguageIniPath + sLanguageName + ".lng";
+            LanguageIniPath = Application.StartupPath + "\\Language\\" + sLanguageName + ".lng";
             g_GuiService = this;
         }
 
