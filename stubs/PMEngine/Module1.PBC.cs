@@ -3,7 +3,8 @@
  * Connections (playback controllers) to the receivers of Module1.Player.cs. Connect checks the
  * password against the receiver's PIN. GetProperty answers IsAdminExist, IsRxControlBackChannel and
  * IsConferenceControlDisable, and the CheckAdminExist command AdminExist, from the receiver connected
- * to. Commands, peer commands and jobs are answered from an engine
+ * to. GetJoinerList answers, with no "ErrorCode", the one joiner connected: the sender, by the
+ * record's m_OwnerID. Commands, peer commands and jobs are answered from an engine
  * thread with "ErrorCode" 0 and the "UserData" handed in; the receivers send no commands of their
  * own. A NS_CMD_Transfer job starts the feature its "FeatureID" names (the GUI delegate's
  * CanFeatureStart, BeforeFeatureStart, then OnFeatureStatusChanged 1002); PM_PBC_CMD_StopFeature
@@ -22,6 +23,7 @@ internal unsafe partial class Module1
 	sealed class PBC
 	{
 		public Receiver Receiver;
+		public string OwnerID;
 		public IPMPBCGUIDelegate GUIDelegate;
 		public readonly ConcurrentDictionary<object, (string Command, CommandHandler Handler)> CommandHandlers = new();
 		public readonly ConcurrentDictionary<string, object> Features = new();
@@ -43,7 +45,7 @@ internal unsafe partial class Module1
 		if (!string.IsNullOrEmpty(r.Pin) && r.Pin != record.m_Password)
 			return Sys_PMErrCode.PMPLAYER_BelongingsWrongPassword;
 		*pbc = New<PMPBCWin_Export>();
-		s_PBCs[(nint)(*pbc)] = new PBC { Receiver = r };
+		s_PBCs[(nint)(*pbc)] = new PBC { Receiver = r, OwnerID = record.m_OwnerID };
 		return Sys_PMErrCode.PMP_RCODE_OK;
 	}
 
@@ -152,6 +154,11 @@ internal unsafe partial class Module1
 			Dictionary<string, object> answer = Answer(userData);
 			if (command == "CheckAdminExist")
 				answer["AdminExist"] = pbc.Receiver.IsAdminExist;
+			if (command == "GetJoinerList")
+			{
+				answer.Remove("ErrorCode");
+				answer["0"] = pbc.OwnerID ?? "";
+			}
 			handler?.Invoke(answer, new Dictionary<string, object>());
 		});
 		return true;

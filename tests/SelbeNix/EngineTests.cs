@@ -98,6 +98,8 @@ public class EngineTests
 
         Assert.Equal(0, assistant.IssueTo(pbc, "CheckAdminExist", new(), (i, o) => adminExist = i["AdminExist"], 0, true, false, 30));
         Assert.Equal(true, adminExist);
+        // An answer that comes after the wait's time is up is a failure, not a success.
+        Assert.Equal(-10, assistant.IssueTo(pbc, "CheckAdminExist", new(), (i, o) => Thread.Sleep(1500), 0, true, false, 1));
         Assert.Equal(-10, assistant.IssueTo(null, "CheckAdminExist", new(), 0, true, false, 30));
         Shared.Value.m_PMPlayer.Disconnect(pbc);
     }

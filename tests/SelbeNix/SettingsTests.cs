@@ -28,10 +28,13 @@ public class SettingsTests
 
         var stream = (MemoryStream)await Serializer.Serialize(saved);
         Assert.Contains("\"MirrorMode\":\"kSM_ExtendedMode\"", Encoding.UTF8.GetString(stream.ToArray()));
-        stream.Position = 0;
         TxSettings read = await Serializer.Deserialize<TxSettings>(stream);
         Assert.Equal(("Meeting PC", "A1B2", MirrorMode.kSM_ExtendedMode, "zh-TW", 7.5),
             (read.MachineName, read.UniqueCode, read.MirrorMode, read.PrefLanguage, read.VSpkVolBooster));
+
+        // A key this version does not know is passed over, and the settings after it are read.
+        read = await Serializer.Deserialize<TxSettings>(Stream("""{"MachineName":"PC","Later":{"a":[1,2]},"PrefLanguage":"zh-TW"}"""));
+        Assert.Equal(("PC", "zh-TW"), (read.MachineName, read.PrefLanguage));
     }
 
     [Fact]
@@ -51,7 +54,6 @@ public class SettingsTests
         };
 
         var stream = await Serializer.Serialize(new ObservableCollection<RxItem> { favourite });
-        stream.Position = 0;
         RxItem read = Assert.Single(await Serializer.Deserialize<ObservableCollection<RxItem>>(stream));
         Assert.Equal(("127.0.0.2", "PIN Room", true), (read.Ip_Add, read.Title, read.IsActiveFavori));
         Assert.Equal(("PIN Room", "127.0.0.2", 6618), (read.RxRecord.m_Name, read.RxRecord.m_Address, read.RxRecord.m_Port));

@@ -45,7 +45,7 @@ public partial class CustomNavigationBar : ContentView
     /// </summary>
     private static void titleBindablePropertyChanged(BindableObject bindable, object oldValue, object newValue)
     {
-        ((CustomNavigationBar)bindable).lblBarTitle.Text = newValue.ToString();
+        ((CustomNavigationBar)bindable).lblBarTitle.Text = newValue?.ToString();
     }
     /// <summary>
     /// Public accessor.
@@ -53,7 +53,7 @@ public partial class CustomNavigationBar : ContentView
     public string TitleText
     {
         // The default is an empty string, so an unset title reads as empty text.
-        get { return GetValue(TitleTextProperty).ToString(); }
+        get { return (string)GetValue(TitleTextProperty); }
         // Going through SetValue triggers the change callback that updates the label.
         set { SetValue(TitleTextProperty, value); }
     }

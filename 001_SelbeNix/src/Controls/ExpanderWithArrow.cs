@@ -30,7 +30,7 @@ public class ExpanderWithArrow : Expander
 
     public ExpanderWithArrow()
     {
-        this.ExpandedChanged += (s, e) =>
+        this.ExpandedChanged += async (s, e) =>
         {
             var isExpanded = e.IsExpanded;
             if (this.Header == null)
@@ -56,7 +56,7 @@ public class ExpanderWithArrow : Expander
                     (x) => indicator.Rotation = x,
                     startAngle, finalAngle, Easing.SinOut));
 
-                    Task.Delay(50);
+                    await Task.Delay(50);
 
                     animWhole.Commit(indicator, "ComplexAnimation", 16, 180,
                     null,

@@ -40,7 +40,7 @@ namespace SelbeNix.Converters
                                 }
                                 else
                                 {
-                                    bRet = false;
+                                    reader.Skip();
                                 }
                                 break;
                             }

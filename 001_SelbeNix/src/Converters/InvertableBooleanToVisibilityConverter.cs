@@ -29,11 +29,12 @@ public class InvertableBooleanToVisibilityConverter : IValueConverter
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
     {
+        bool inverted = null != parameter && (Parameters)Enum.Parse(typeof(Parameters), (string)parameter) == Parameters.Inverted;
         if ((value is Visibility) && ((Visibility)value == Visibility.Visible))
         {
-            return true;
+            return !inverted;
         }
-        return false;
+        return inverted;
     }
 
     private enum Parameters

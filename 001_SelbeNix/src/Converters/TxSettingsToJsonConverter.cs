@@ -84,7 +84,7 @@ internal class TxSettingsToJsonConverter : JsonConverter<TxSettings>
                         }
                         else
                         {
-                            isValid = false;
+                            reader.Skip();
                         }
                         break;
                 }

@@ -27,13 +27,14 @@ namespace NSSModel
         /// Reset comes before the request so that a stale signal cannot release this wait early. If
         /// the callback runs before Wait, the event stays set and Wait returns at once.
         /// </summary>
-        public void ReleaseDisplayView(int ViewID)
+        public int ReleaseDisplayView(int ViewID)
         {
             m_WorkingReleaseDisplayViewError = (int)(Constants.NSS_NOERR);
             m_ReleaseDisplayViewEvent.Reset();
 
             m_InformWallManager.ReleaseDisplayView(ViewID, new NSIWReturnHandler(OnReleaseDisplayViewReturn));
             NSSModelUtils.Wait(m_ReleaseDisplayViewEvent, NSSModelUtils.InfiniteTimeout);
+            return m_WorkingReleaseDisplayViewError;
         }
 
         private void OnReleaseDisplayViewReturn(Dictionary<string, Object> InData, Dictionary<string, Object> OutData)

@@ -14,6 +14,7 @@ public class JsonSerializerService : ISerializerService
         var stream = new MemoryStream();
 
         await JsonSerializer.SerializeAsync(stream, @object, options, cancellationToken);
+        stream.Position = 0;
         return stream;
     }
 

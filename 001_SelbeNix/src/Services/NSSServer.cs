@@ -97,7 +97,7 @@ namespace SelbeNix.Services
 
             Thread newWindowThread = new Thread(new ThreadStart(AnnotatorThread));
             newWindowThread.SetApartmentState(ApartmentState.STA);
-            newWindowThread.IsBackground = false;
+            newWindowThread.IsBackground = true;
             newWindowThread.Start(); 
         }
 
@@ -567,6 +567,12 @@ namespace SelbeNix.Services
 
             this.cmdHandleStartFeatureRequest = m_CSPBC.AddCommandHandler("NS_CMD_Replay", new CommandHandler(this.OnStartFeatureRequest));
 
+            this.cmdHandleAddJoiner = m_CSPBC.AddCommandHandler("AddJoiner", new CommandHandler(this.OnAddJoiner));
+            this.cmdHandleRemoveJoiner = m_CSPBC.AddCommandHandler("RemoveJoiner", new CommandHandler(this.OnRemoveJoiner));
+            this.cmdHandleUpdateAdmUIPlay = m_CSPBC.AddCommandHandler("UpdateAdmUIPlay", new CommandHandler(this.OnUpdateAdmUIPlay));
+            this.cmdHandleUpdateAdmUIStop = m_CSPBC.AddCommandHandler("UpdateAdmUIStop", new CommandHandler(this.OnUpdateAdmUIStop));
+            this.cmdHandleUpdateAdmUIFullScreen = m_CSPBC.AddCommandHandler("UpdateAdmUIFullScreen", new CommandHandler(this.OnUpdateAdmUIFullScreen));
+
             if (CreatedHandleNotifyDSSession)
             {
                 this.cmdHandleNotifyDSSessionStarted = m_CSPBC.AddCommandHandler("NotifyDS_ShareSessionStarted", new CommandHandler(this.OnNotifyDSSessionStarted));
@@ -726,6 +732,7 @@ namespace SelbeNix.Services
             }
 
             AddPBCCmdHandlers();
+            m_CommandAssistant.IssueTo(m_CSPBC, "GetJoinerList", actionData, new PBCReturnHandler(this.OnReturnGetJoinerList), 0, true, false, 30);
             FeatureStatus = 5;
             ConnectStatus = 0;
             return 0;
@@ -905,7 +912,7 @@ namespace SelbeNix.Services
 
         public int StartJoinerFullScreen(NSSJoiner Joiner)
         {
-            if (m_Joiners[Joiner.JoinerID] == null)
+            if (m_Joiners.GetValueOrDefault(Joiner.JoinerID) == null)
             {
                 return -1;
             }
@@ -914,7 +921,7 @@ namespace SelbeNix.Services
 
         public int StopJoinerFullScreen(NSSJoiner Joiner)
         {
-            if (m_Joiners[Joiner.JoinerID] == null)
+            if (m_Joiners.GetValueOrDefault(Joiner.JoinerID) == null)
             {
                 return -1;
             }
@@ -966,8 +973,10 @@ namespace SelbeNix.Services
             actionData["FeatureID"] = NSSModel.NSSFeature.TranslateFeatureID(Feature.m_FeatureID);
             actionData["Width"] = Width;
             actionData["Height"] = Height;
+            m_CMDReturnEvent.Reset();
             bool succeeded = m_CSPBC.Command("PM_PBC_CMD_Set_StreamMode", actionData, new PBCReturnHandler(this.OnSetModeReturn));
-            NSSModel.NSSModelUtils.Wait(m_CMDReturnEvent, NSSModel.NSSModelUtils.InfiniteTimeout);
+            if (succeeded)
+                NSSModel.NSSModelUtils.Wait(m_CMDReturnEvent, NSSModel.NSSModelUtils.InfiniteTimeout);
             if (m_WorkingResult < 0)
             {
                 succeeded = false;
@@ -999,7 +1008,7 @@ namespace SelbeNix.Services
                 return -1;
             }
 
-            m_WorkingJoiner = (NSSJoiner)m_Joiners[Joiner.JoinerID];
+            m_WorkingJoiner = (NSSJoiner)m_Joiners.GetValueOrDefault(Joiner.JoinerID);
             if (m_WorkingJoiner == null)
             {
                 return -1;
@@ -1024,12 +1033,14 @@ namespace SelbeNix.Services
                 return -1;
             }
 
-            m_WorkingJoiner = (NSSJoiner)m_Joiners[Joiner.JoinerID];
+            m_WorkingJoiner = (NSSJoiner)m_Joiners.GetValueOrDefault(Joiner.JoinerID);
             if (m_WorkingJoiner == null)
             {
                 return -1;
             }
-            return m_WorkingJoiner.StopFeature(Feature);
+            int result = m_WorkingJoiner.StopFeature(Feature);
+            m_WorkingJoiner = null;
+            return result;
         }
 
         public void CancelOperation(int errorCode)
@@ -1271,6 +1282,11 @@ namespace SelbeNix.Services
                 {
                     m_Joiners.Add(newJoinerID, newJoiner);
                 }
+                else
+                {
+                    newJoiner = (NSSJoiner)m_Joiners[newJoinerID];
+                    newJoiner.FeatureIncoming -= m_JoinerFeatureIncomingEventHandler;
+                }
                 if (newJoinerID.Equals(m_CurrentLoginRecord.m_OwnerID))
                 {
                     m_Self = newJoiner;
@@ -1302,7 +1318,7 @@ namespace SelbeNix.Services
             }
             if (newJoinerList.Count > 0)
             {
-                JoinersChanged(this, 0, newJoinerList);
+                JoinersChanged?.Invoke(this, 0, newJoinerList);
             }
         }
 
@@ -1329,7 +1345,7 @@ namespace SelbeNix.Services
             }
             if (removedList.Count > 0)
             {
-                JoinersChanged(this, 1, removedList);
+                JoinersChanged?.Invoke(this, 1, removedList);
             }
         }
 
@@ -1412,8 +1428,8 @@ namespace SelbeNix.Services
                 if (String.Compare(presenterID, m_Self.JoinerID, true) == 0) {
                     this.OnFullScreenStatusChanged(status);
                 } else {
-                    var tmpJoiner = (NSSJoiner)(Joiners[presenterID]);
-                    tmpJoiner.OnFullScreenStatusChanged(status);
+                    var tmpJoiner = (NSSJoiner)(Joiners.GetValueOrDefault(presenterID));
+                    tmpJoiner?.OnFullScreenStatusChanged(status);
                 }
             }
             else if (status == 0)
@@ -1462,8 +1478,11 @@ namespace SelbeNix.Services
                 ActionData["Type"] = 0;
                 m_WorkingResult = 0;
                 m_CMDReturnEvent.Reset();
-                this.PlaybackController.Command("PM_PBC_CMD_StartDocumentShare", ActionData,
-                                                new PBCReturnHandler(this.OnStartDocumentShareReturn));
+                if (!this.PlaybackController.Command("PM_PBC_CMD_StartDocumentShare", ActionData,
+                                                new PBCReturnHandler(this.OnStartDocumentShareReturn)))
+                {
+                    return null;
+                }
                 NSSModel.NSSModelUtils.Wait(m_CMDReturnEvent, NSSModel.NSSModelUtils.InfiniteTimeout);
 
                 if (this.m_WorkingResult < 0)

@@ -38,9 +38,9 @@ public class PBCCommandAssistant
             {
                 m_CMDReturnEvent.WaitOne();
             }
-            else
+            else if (!NSSModelUtils.Wait(m_CMDReturnEvent, TimeSpan.FromSeconds(TimeOutSec)))
             {
-                NSSModelUtils.Wait(m_CMDReturnEvent, TimeSpan.FromSeconds(TimeOutSec));
+                m_WorkingResult = -10;
             }
         }
 
@@ -75,9 +75,9 @@ public class PBCCommandAssistant
             {
                 m_CMDReturnEvent.WaitOne();
             }
-            else
+            else if (!NSSModelUtils.Wait(m_CMDReturnEvent, TimeSpan.FromSeconds(TimeOutSec)))
             {
-                NSSModelUtils.Wait(m_CMDReturnEvent, TimeSpan.FromSeconds(TimeOutSec));
+                m_WorkingResult = -10;
             }
         }
 

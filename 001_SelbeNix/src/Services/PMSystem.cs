@@ -252,8 +252,11 @@ public class PMSystem
         if (Microsoft.Maui.Controls.Application.Current == null)
             return;
 
-        if (bWait)
-            Operation.ExecOperation();
+        var dispatcher = Microsoft.Maui.Controls.Application.Current.Dispatcher;
+        if (!bWait)
+            dispatcher.Dispatch(Operation.ExecOperation);
+        else if (dispatcher.IsDispatchRequired)
+            dispatcher.DispatchAsync(Operation.ExecOperation).Wait();
         else
             Operation.ExecOperation();
 

@@ -160,6 +160,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         inData0.Clear();
         inData0.Add("VALUE", "Video_Decoder_ffmpeg_RenderingService");
         notificationManager.PostNotification("PM_VSC_VSVideoDecoder_Name", inData0);
+        m_bEnableQuickSync = false;
 
         EnableQuickSync(true);
     }
@@ -238,6 +239,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         m_DisplayViewHandle = displayView_handle;
 
         m_InformView = m_InformWallManager.GetInformViewInform(displayView_handle);
+        m_DisplayId = m_InformView.ID;
 
         string BPCType = "PBC_MultiMode";
         string pbcTypeM2R = "PBC_MultiModeRTSP";
@@ -304,6 +306,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         if (error != PMPlayerError.kPMPlayerError_NoError)
         {
             err = (int)error;
+            operationManager.UnregisterExecutor(actionName, observerRef);
         }
         else
         {
@@ -323,9 +326,9 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
             return;
         }
 
+        m_StopMediaFinishEvent.Reset();
         m_System.m_PMPlayer.Disconnect(m_PBC);
 
-        m_StopMediaFinishEvent.Reset();
         NSSModelUtils.Wait(m_StopMediaFinishEvent, NSSModelUtils.InfiniteTimeout); //Wait PBC finish
     }
 
@@ -574,7 +577,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
             { "TouchParam2", 0 },
         };
 
-        _ = Task.Run(() => {
+        _ = _taskQ.Enqueue(() => {
             Dictionary<string, object> outData = new();
             _ = hidOperation?.ExecOperation(opAction, ref outData);
         });

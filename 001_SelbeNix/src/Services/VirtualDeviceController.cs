@@ -405,9 +405,9 @@ namespace SelbeNix.Services
                     {
                         UVCJoiner theJoiner = new UVCJoiner();
                         theJoiner.JoinerPBC = thePBC;
-                        // The joiner registers itself as its controller's GUI delegate; VCamStop
-                        // later sets the delegate back to null.
-                        theJoiner.JoinerPBC.SetGUIDelegate(theJoiner);
+                        // The joiner registers itself as its controller's GUI delegate, when there is
+                        // one; VCamStop later sets the delegate back to null.
+                        theJoiner.JoinerPBC?.SetGUIDelegate(theJoiner);
 
                         theTxItem.joiner = theJoiner;
                     }
@@ -450,7 +450,7 @@ namespace SelbeNix.Services
                         {
                             UVCJoiner theJoiner = new UVCJoiner();
                             theJoiner.JoinerPBC = thePBC;
-                            theJoiner.JoinerPBC.SetGUIDelegate(theJoiner);
+                            theJoiner.JoinerPBC?.SetGUIDelegate(theJoiner);
 
                             theTxItem.joiner = theJoiner;
                         }
@@ -487,9 +487,8 @@ namespace SelbeNix.Services
 
         /// <summary>
         /// Routes virtual-device events, acting only on the camera category. A start event sets the
-        /// slot's capture flag and a stop event clears it; the flag then picks VCamPlay or
-        /// VCamStop, so any other camera event reapplies the current state, for example running
-        /// VCamPlay again while capture is on.
+        /// slot's capture flag and a stop event clears it; VCamPlay runs when the flag turns on,
+        /// VCamStop whenever it is off.
         /// </summary>
         private void OnVirtualDevNotified(Dictionary<string, object> theData)
         {
@@ -504,6 +503,7 @@ namespace SelbeNix.Services
             PMSystem.OutputDebugMessage_F("OnVirtualUVCNotified index:{0} eventId:{1} devCat:{2}", index, uEventId, Devicecat);
             if (Devicecat == (uint)PMVirtualDeviceCategory.PMVirtual_Camera)
             {
+                bool wasCapturing = m_bCameraCaptureStart[index];
                 if (uEventId == (uint)IxroVo.VirtualUVCDeviceControllerWinManaged.VirtualUVCNotificationEvent.VirtualUVCStartEvent)
                 {
                     m_bCameraCaptureStart[index] = true;
@@ -515,7 +515,8 @@ namespace SelbeNix.Services
 
                 if (m_bCameraCaptureStart[index] == true)
                 {
-                    VCamPlay(index);
+                    if (!wasCapturing)
+                        VCamPlay(index);
                 }
                 else
                 {
@@ -646,13 +647,13 @@ namespace SelbeNix.Services
             if (bMic)
             {
                 strDeviceName = kVSpeakerphoneMicName;
-                // This result is replaced by the speakerphone speaker's result on the next lines,
-                // so the speaker's outcome alone decides whether audio starts and the mic flag is
-                // set.
+                // The speakerphone speaker is activated only when the mic was, so both must succeed
+                // for audio to start and the mic flag to be set.
                 index1 = vuvcController.ActivateMicDevice(index, strDeviceName);
 
                 strDeviceName = kVSpeakerphoneSpkName;
-                index1 = vuvcController.ActivateSpkDevice(index, strDeviceName);
+                if (index1 >= 0)
+                    index1 = vuvcController.ActivateSpkDevice(index, strDeviceName);
                 PMSystem.OutputDebugMessage_F("ActivateMicDevice index:{0} Annotation:{1}", index, strDeviceName);
                 if (index1 >= 0)
                 {

@@ -84,14 +84,18 @@ namespace SelbeNix.ViewModels
 
             try
             {
-                cw.Connect();
+                await Task.Run(() =>
+                {
+                    cw.Connect();
 
-                cw.Send(_getwayconfig);
-                Thread.Sleep(1000);
+                    cw.Send(_getwayconfig);
+                    Thread.Sleep(1000);
+                });
             }
             catch (Exception e)
             {
                 Ams_Status = e.Message ?? "";
+                cw.Close();
                 return false;
             }
             cw.Close();
@@ -114,6 +118,7 @@ namespace SelbeNix.ViewModels
                         request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse("application/json");
 
                         var response = await httpClient.SendAsync(request);
+                        response.EnsureSuccessStatusCode();
                         var Result = await response.Content.ReadAsStringAsync();
 
                         string[] words = Result.Split(',');
@@ -162,6 +167,7 @@ namespace SelbeNix.ViewModels
                         request.Content.Headers.ContentType = MediaTypeHeaderValue.Parse("application/json");
 
                         var response = await httpClient.SendAsync(request);
+                        response.EnsureSuccessStatusCode();
                         var Result = await response.Content.ReadAsStringAsync();
 
                         _getwayconfig = Result;

@@ -285,7 +285,13 @@ public partial class MainViewModel : BaseViewModel, BelongingsScanObserver
                     Task.Delay(500).Wait();
                     Application.Current.Dispatcher.Dispatch(() =>
                     {
-                        PeerRxs.Move(idx, newIdx);
+                        // The list may have changed during the delay: the indexes are taken again.
+                        RxItem peer = tempRxList[idx];
+                        tempRxList = PeerRxs.ToList();
+                        idx = tempRxList.IndexOf(peer);
+                        newIdx = tempRxList.OrderBy(x => !x.IsActiveFavori).ThenBy(x => x.Title).ToList().IndexOf(peer);
+                        if (idx != -1)
+                            PeerRxs.Move(idx, newIdx);
                     });
                 });
             }
@@ -332,7 +338,13 @@ public partial class MainViewModel : BaseViewModel, BelongingsScanObserver
                     Task.Delay(500).Wait();
                     Application.Current.Dispatcher.Dispatch(() =>
                     {
-                        PeerRxs.Move(idx2, newIdx);
+                        // The list may have changed during the delay: the indexes are taken again.
+                        RxItem peer = tempRxList[idx2];
+                        tempRxList = PeerRxs.ToList();
+                        idx2 = tempRxList.IndexOf(peer);
+                        newIdx = tempRxList.OrderBy(x => !x.IsActiveFavori).ThenBy(x => x.Title).ToList().IndexOf(peer);
+                        if (idx2 != -1)
+                            PeerRxs.Move(idx2, newIdx);
                     });
                 });
             }
@@ -667,9 +679,10 @@ public partial class MainViewModel : BaseViewModel, BelongingsScanObserver
                 }
                 if (retValRx != null)
                 {
-                    // The receiver is saved as a favourite and then logged in. Neither call is
-                    // awaited, so both start before this method returns.
-                    this.AddToFavoriteRxAsync(retValRx);
+                    // The receiver is saved as a favourite, unless it is one already, and then
+                    // logged in. Neither call is awaited, so both start before this method returns.
+                    if (!this.FavoriteRxs.Any(c => c.RxRecord.m_Name == retValRx.RxRecord.m_Name && c.RxRecord.m_Address == retValRx.RxRecord.m_Address))
+                        this.AddToFavoriteRxAsync(retValRx);
                     this.ConnectRx(retValRx);
                 }
                 else

@@ -123,14 +123,16 @@ public partial class SettingViewModel : BaseViewModel
             int LanguageCount = LocalizationResourceManager.Instance.SupportedLanguages.Count;
             // Names are rebuilt after SetCulture so each one is read through the newly chosen
             // culture.
-            LanguageNameList.Clear();
+            // A new list, so that the picker is told and shows the new names.
+            List<string> languageNames = new List<string>();
             for (int i = 0; i < LanguageCount; i++)
             {
                 string code = LocalizationResourceManager.Instance.SupportedLanguages[i];
-                LanguageNameList.Add(
+                languageNames.Add(
                     string.Format(LocalizationResourceManager.Instance[code].ToString())
                 );
             }
+            LanguageNameList = languageNames;
             // The code is stored before saving so that the saved preferences contain the new
             // language.
             _service.GetService<NSSServer>().TxAttributes.PrefLanguage = cultureCode;
