@@ -99,6 +99,7 @@ namespace WpfControlLibrary.OtkWpfControl
 
             // Define the texture image.
             GL.TexImage2D(TextureTarget.Texture2D, 0, OpenTK.Graphics.OpenGL.PixelInternalFormat.Luminance, Width, Height, 0, OpenTK.Graphics.OpenGL.PixelFormat.Luminance, PixelType.UnsignedByte, IntPtr.Zero);
+            textureSize = new Size(Width, Height);
 
             // Unbind the texture.
             GL.BindTexture(TextureTarget.Texture2D, 0);
@@ -185,18 +186,20 @@ namespace WpfControlLibrary.OtkWpfControl
             GL.TexSubImage2D(TextureTarget.Texture2D, 0, 0, 0, w / 2, h / 2, OpenTK.Graphics.OpenGL.PixelFormat.Luminance, PixelType.UnsignedByte, v);
 
             // Draw the textured quad.
+            float s = (float)w / textureSize.Width, t = (float)h / textureSize.Height;
             GL.Begin(PrimitiveType.Quads);
             GL.TexCoord2(0.0f, 0.0f);
             // The corners sit at plus and minus half the stored size, which matches the Ortho
             // range from Resize, so the quad fills the viewport. After Resize(800, 600) the
-            // corners are (-400, -300) and (400, 300), and texture coordinates 0 to 1 spread the
-            // whole texture across the quad.
+            // corners are (-400, -300) and (400, 300), and texture coordinates 0 to s and t spread
+            // only the w-by-h part that this frame filled across the quad: a 1280x720 frame in
+            // 1920x1080 textures uses 0 to 2/3.
             GL.Vertex2(-0.5f * size.Width, -0.5f * size.Height);
-            GL.TexCoord2(1.0f, 0.0f);
+            GL.TexCoord2(s, 0.0f);
             GL.Vertex2(0.5f * size.Width, -0.5f * size.Height);
-            GL.TexCoord2(1.0f, 1.0f);
+            GL.TexCoord2(s, t);
             GL.Vertex2(0.5 * size.Width, 0.5f * size.Height);
-            GL.TexCoord2(0.0f, 1.0f);
+            GL.TexCoord2(0.0f, t);
             GL.Vertex2(-0.5f * size.Width, 0.5f * size.Height);
             GL.End();
         }
@@ -247,6 +250,10 @@ namespace WpfControlLibrary.OtkWpfControl
         int ySampler, uSampler, vSampler;
         int displayList;
         Size size;
+        /// <summary>
+        /// The Width and Height given to Initialize, which the Y texture holds.
+        /// </summary>
+        Size textureSize;
         #endregion
     }
 }
