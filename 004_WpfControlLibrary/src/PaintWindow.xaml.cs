@@ -206,6 +206,12 @@ namespace WpfControlLibrary
 				{
 					TitleBarBorder.Visibility = Visibility.Visible;
 					OtkWpfCtrl.Visibility = Visibility.Visible;
+					TitleBarIcon.Visibility = Visibility.Visible;
+					TitleBarText.Visibility = Visibility.Visible;
+					drow_content_grid.SetValue(Grid.RowProperty, 1);
+					drow_content_grid.SetValue(Grid.RowSpanProperty, 1);
+
+					Topmost = false;
 
 				}
 			}
@@ -979,13 +985,14 @@ namespace WpfControlLibrary
 
 		/// <summary>
 		/// Clears the canvas before switching, so a caller that needs the strokes must copy them
-		/// first, as btn_collabspot_Click does. The clear is not recorded for undo, and the host is
-		/// told about the new mode.
+		/// first, as btn_collabspot_Click does. The clear is not recorded for undo, the undo stack
+		/// is emptied with it, and the host is told about the new mode.
 		/// </summary>
 		private void _Select_CollabSpot_Mode_UI(bool bEnable)
 		{
 
 			inkPanel.Strokes.Clear();
+			_undoStack.Clear();
 
 			if (bEnable)
 		    {
@@ -1084,8 +1091,10 @@ namespace WpfControlLibrary
 					bitmapData.Scan0,
 					bitmapData.Stride * bitmapData.Height,
 					bitmapData.Stride);
-				// The bits stay locked until the BitmapSource has been built from Scan0.
+				// The bits stay locked until the BitmapSource has been built from Scan0. It holds
+				// its own copy, so the GDI bitmap is released at once.
 				bitmap.UnlockBits(bitmapData);
+				bitmap.Dispose();
 				// Copy BitmapSource to clipboard
 				Clipboard.SetImage(bitmapSource);
 			}
@@ -1128,6 +1137,7 @@ namespace WpfControlLibrary
 					bitmapData.Stride * bitmapData.Height,
 					bitmapData.Stride);
 				bitmap.UnlockBits(bitmapData);
+				bitmap.Dispose();
 				encoder.Frames.Add(BitmapFrame.Create(bitmapSource));
 			}
 			else
@@ -1319,7 +1329,14 @@ namespace WpfControlLibrary
 				if (AVANoteActive)
 				{
 					_Draw_Pen_Color = _Default_Draw_Pen_Color;		
-					_Select_CollabSpot_Mode_UI(false);
+					// Note ink already on the canvas stays; from shared mode the cached note
+					// strokes come back, as in btn_collabspot_note_Click.
+					if (_CollabSpot_Mode)
+					{
+						_Select_CollabSpot_Mode_UI(false);
+						inkPanel.Strokes = _strokesCache.Clone();				   // restore the drawing in canvas.
+						inkPanel.Strokes.StrokesChanged += inkCanvas_StrokesChanged;
+					}
 					_Select_Ctrl_Mode_UI(false);
 					_Draw_Mode(true, _Draw_Pen_Color);
 
@@ -1472,10 +1489,13 @@ namespace WpfControlLibrary
 				}
 			}
 
-            // An undo recorded before the clear can add its strokes back afterward, because the
-            // clear leaves the undo stack unchanged.
+            // The undo stack is emptied with the canvas, so no undo recorded before the clear
+            // reaches strokes that are gone.
             if (_isSingleMode && inkPanel.EditingMode == InkCanvasEditingMode.Ink)   // 一定要是Draw_Mode狀態下的Editing Mode.	
+			{
 				inkPanel.Strokes.Clear();
+				_undoStack.Clear();
+			}
 		}
 
 		Stroke? stroke;
