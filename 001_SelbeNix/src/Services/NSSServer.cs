@@ -732,7 +732,7 @@ namespace SelbeNix.Services
             }
 
             AddPBCCmdHandlers();
-            m_CommandAssistant.IssueTo(m_CSPBC, "GetJoinerList", actionData, new PBCReturnHandler(this.OnReturnGetJoinerList), 0, true, false, 30);
+            m_CommandAssistant.IssueTo(m_CSPBC, "GetJoinerList", actionData, new PBCReturnHandler(this.OnReturnGetJoinerList), 0, false, false, 0);
             FeatureStatus = 5;
             ConnectStatus = 0;
             return 0;
