@@ -60,7 +60,7 @@ namespace SelbeNix.Services
         private NSSJoiner m_WorkingJoiner;
         public bool CreatedHandleNotifyDSSession = true;
         private int m_ConnectStatus = 1;
-        private int m_FeatureStatue = 5;
+        private int m_FeatureStatus = 5;
         private AutoResetEvent m_LogoutCompleteEvent = new AutoResetEvent(false);
         private AutoResetEvent m_CMDReturnEvent = new AutoResetEvent(false);
         private Dictionary<string, object> m_Joiners = new Dictionary<string, object>();
@@ -206,17 +206,17 @@ namespace SelbeNix.Services
         {
             get
             {
-                return this.m_FeatureStatue;
+                return this.m_FeatureStatus;
             }
             set
             {
-                if (this.m_FeatureStatue == value)
+                if (this.m_FeatureStatus == value)
                 {
                     return;
                 }
 
-                int oldValue = this.m_FeatureStatue;
-                this.m_FeatureStatue = value;
+                int oldValue = this.m_FeatureStatus;
+                this.m_FeatureStatus = value;
 
                 if (this.FeatureStatusChanged != null)
                 {
@@ -753,7 +753,7 @@ namespace SelbeNix.Services
             {
                 return;
             }
-            if (m_FeatureStatue != 5)
+            if (m_FeatureStatus != 5)
             {
                 return;
             }
@@ -805,7 +805,7 @@ namespace SelbeNix.Services
             {
                 return 0;
             }
-            if (m_FeatureStatue != 2 && m_FeatureStatue != 3)
+            if (m_FeatureStatus != 2 && m_FeatureStatus != 3)
             {
                 return 0;
             }
@@ -826,11 +826,11 @@ namespace SelbeNix.Services
             {
                 return -1;
             }
-            if (m_FeatureStatue == 3)
+            if (m_FeatureStatus == 3)
             {
                 return 0;
             }
-            if (m_FeatureStatue != 2)
+            if (m_FeatureStatus != 2)
             {
                 return -1;
             }
@@ -851,11 +851,11 @@ namespace SelbeNix.Services
             {
                 return -1;
             }
-            if (m_FeatureStatue == 2)
+            if (m_FeatureStatus == 2)
             {
                 return 0;
             }
-            if (m_FeatureStatue != 3)
+            if (m_FeatureStatus != 3)
             {
                 return -1;
             }
@@ -868,7 +868,7 @@ namespace SelbeNix.Services
 
         public int StartFullScreen()
         {
-            if (m_FeatureStatue != 2 && m_FeatureStatue != 3)
+            if (m_FeatureStatus != 2 && m_FeatureStatus != 3)
             {
                 return -1;
             }
@@ -890,7 +890,7 @@ namespace SelbeNix.Services
 
         public int StopFullScreen()
         {
-            if (m_FeatureStatue != 2 && m_FeatureStatue != 3)
+            if (m_FeatureStatus != 2 && m_FeatureStatus != 3)
             {
                 return -1;
             }
@@ -938,7 +938,7 @@ namespace SelbeNix.Services
             {
                 return -1;
             }
-            if (m_FeatureStatue != 2)
+            if (m_FeatureStatus != 2)
             {
                 return -1;
             }
@@ -963,7 +963,7 @@ namespace SelbeNix.Services
             {
                 return -1;
             }
-            if (m_FeatureStatue != 2)
+            if (m_FeatureStatus != 2)
             {
                 return -1;
             }
@@ -1056,7 +1056,7 @@ namespace SelbeNix.Services
         private int StartFeatureSelf(NSSModel.NSSFeature Feature, Dictionary<string, object> Options)
         {
             Console.WriteLine("StartFeatureSelf enter!!!");
-            if (m_FeatureStatue != 5)
+            if (m_FeatureStatus != 5)
             {
                 return -1;
             }
@@ -1119,7 +1119,7 @@ namespace SelbeNix.Services
         private int StopFeatureSelf(NSSModel.NSSFeature Feature)
         {
             int result = 0;
-            int oldStatus = m_FeatureStatue;
+            int oldStatus = m_FeatureStatus;
             Dictionary<string, object> jobData = new Dictionary<string, object>();
             jobData["JobName"] = "NSS_CMD_StopFeature";
             jobData["JoinerID"] = m_CurrentLoginRecord.m_OwnerID;

@@ -18,13 +18,13 @@ namespace SelbeNix.Services
         {
             get
             {
-                return m_FeatureStatue;
+                return m_FeatureStatus;
             }
             set
             {
-                if (m_FeatureStatue == value) return;
-                Int32 oldStatus = m_FeatureStatue;
-                m_FeatureStatue = value;
+                if (m_FeatureStatus == value) return;
+                Int32 oldStatus = m_FeatureStatus;
+                m_FeatureStatus = value;
                 if (FeatureStatusChanged != null)
                 {
                     FeatureStatusChanged(this, oldStatus, value);
@@ -37,7 +37,7 @@ namespace SelbeNix.Services
         /// </summary>
         public event FeatureStatusChangedEventHandler FeatureStatusChanged;
 
-        private Int32 m_FeatureStatue = 5;
+        private Int32 m_FeatureStatus = 5;
 
         public UVCJoiner()
         {
