@@ -165,7 +165,6 @@ namespace SelbeNix.Services
 
         public static NSSServer GetDefaultNSSServer()
         {
-            _ = g_NSSServer;
             return g_NSSServer;
         }
 
@@ -1216,7 +1215,7 @@ namespace SelbeNix.Services
 
         void execStartFeatureRequestInGUIThread(uint FeatureID)
         {
-            StartFeatureRequest(this, (uint)FeatureID);
+            StartFeatureRequest(this, FeatureID);
         }
 
 
@@ -1410,7 +1409,7 @@ namespace SelbeNix.Services
                 String featureNameStr = "";
                 if (featureName != null)
                 {
-                    featureNameStr = featureName.ToString(); ;
+                    featureNameStr = featureName.ToString();
                 }
                 p.OnFeatureStatusChanged(featureNameStr, 5);
             }
@@ -1436,7 +1435,7 @@ namespace SelbeNix.Services
             {
                 foreach (var joiner in Joiners)
                 {
-                    if (String.Compare(((String)joiner.Key), m_Self.JoinerID, true) == 0)
+                    if (String.Compare(joiner.Key, m_Self.JoinerID, true) == 0)
                     {
                         if (FullScreenStatus == 1)
                         {
