@@ -302,9 +302,9 @@ namespace NSSModel
             Dictionary<String, Object> aOutData2 = new Dictionary<String, Object>();
             // The OR adds a bit that 3895 lacks, since 3895 is below 8192, so the value posted is
             // 12087 in every mode.
-            uint capbility = 3895u;
-            capbility |= 8192u;
-            aOutData2.Add("VALUE", capbility);
+            uint capability = 3895u;
+            capability |= 8192u;
+            aOutData2.Add("VALUE", capability);
             NotificationManagerManaged.defaultNotificationManager().PostNotification("PM_Desktop_SupportOptions", aOutData2);
 
         }

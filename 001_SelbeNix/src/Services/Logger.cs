@@ -10,10 +10,10 @@ public class Logger
     public const int LS_WARNING = 3;
     public const int LS_ERROR = 4;
 
-    public static void OutputLog(int level, string sFotmat, params object[] objects)
+    public static void OutputLog(int level, string sFormat, params object[] objects)
     {
 
-        string s = String.Format(sFotmat, objects);
+        string s = String.Format(sFormat, objects);
         WrapperUtil.OutputLog(level, s);
     }
 }

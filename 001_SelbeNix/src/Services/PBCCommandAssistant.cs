@@ -19,15 +19,15 @@ public class PBCCommandAssistant
 
         m_WorkingResult = 0;
 
-        PBCReturnHandler returnHander = null;
+        PBCReturnHandler returnHandler = null;
 
         if (bWait)
         {
-            returnHander = OnCmdReturn;
+            returnHandler = OnCmdReturn;
             m_CMDReturnEvent.Reset();
         }
 
-        if (!Target.IssueCommand2Peer(Command, Argument, returnHander, ExchangeID))
+        if (!Target.IssueCommand2Peer(Command, Argument, returnHandler, ExchangeID))
         {
             m_WorkingResult = -10;
         }
@@ -54,17 +54,17 @@ public class PBCCommandAssistant
 
         m_WorkingResult = 0;
 
-        PBCReturnHandler returnHander = null;
+        PBCReturnHandler returnHandler = null;
 
         if (bWait)
         {
-            returnHander = OnCmdReturn_NotifyTarget_Signal;
+            returnHandler = OnCmdReturn_NotifyTarget_Signal;
             m_CMDReturnEvent.Reset();
         }
         else
-            returnHander = OnCmdReturn_NotifyTarget;
+            returnHandler = OnCmdReturn_NotifyTarget;
 
-        if (!Target.IssueCommand2Peer(Command, Argument, returnHander, ExchangeID, Callback))
+        if (!Target.IssueCommand2Peer(Command, Argument, returnHandler, ExchangeID, Callback))
         {
             m_WorkingResult = -10;
         }

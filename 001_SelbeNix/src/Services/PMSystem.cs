@@ -263,18 +263,18 @@ public class PMSystem
     }
 
     public static
-    void OutputDebugMessage(string sFotmat, params object[] objects)
+    void OutputDebugMessage(string sFormat, params object[] objects)
     {
-        string s = String.Format(sFotmat, objects);
+        string s = String.Format(sFormat, objects);
         WrapperUtil.OutputLog(Logger.LS_INFO, s);
     }
     public static
-    void OutputDebugMessage_F(string sFotmat, params object[] objects)
+    void OutputDebugMessage_F(string sFormat, params object[] objects)
     {
         StackFrame oStackFrame = new StackFrame(1, true);
         string funcName = oStackFrame.GetMethod().Name;
         string className = oStackFrame.GetMethod().DeclaringType.Name;
-        string s = String.Format(sFotmat, objects);
+        string s = String.Format(sFormat, objects);
         if (funcName.StartsWith("."))
             funcName = className;
 
