@@ -137,7 +137,6 @@ public class PMSystem
     }
     public bool ProbeBelonging(BelongingsRecordManaged rc)
     {
-        IntPtr LanDomainHandle = m_DomainHandle;
         return m_BelongingsManager.ProbeBelonging(rc);
     }
     private void OnLanDomainStatusChange(Dictionary<string, object> theData)

@@ -43,9 +43,9 @@ public partial class AnnotatorViewModel : BaseViewModel
         get { return drawingLineCompletedCommand ??= new RelayCommand<IDrawingLine>(OnDrawingLineCompleted); }
     }
 
-    void OnDrawingLineCompleted(IDrawingLine lines)
+    void OnDrawingLineCompleted(IDrawingLine line)
     {
-        string lineAsJson = JsonSerializer.Serialize(lines);
+        string lineAsJson = JsonSerializer.Serialize(line);
         Log.Debug($"{lineAsJson}");
     }
 
