@@ -97,12 +97,12 @@ public class SettingsTests
 
         if (connections.Length == 0)
         {
-            Assert.Equal(("", ConnectionProfile.Unknown, NetworkAccess.None), (network.GetLocalIPAddress(), network.GetConnectionProfile, network.GetAccessTypeAsync()));
+            Assert.Equal(("", ConnectionProfile.Unknown, NetworkAccess.None), (network.GetLocalIPAddress(), network.GetConnectionProfile, network.GetAccessType()));
             return;
         }
         Assert.Contains(connections, n => n.GetIPProperties().UnicastAddresses.Any(a => a.Address.Equals(IPAddress.Parse(network.GetLocalIPAddress()))));
         Assert.Contains(connections, n => n.Name == network.GetCurrentNetworkSource());
         Assert.NotEqual(ConnectionProfile.Unknown, network.GetConnectionProfile);
-        Assert.NotEqual(NetworkAccess.None, network.GetAccessTypeAsync());
+        Assert.NotEqual(NetworkAccess.None, network.GetAccessType());
     }
 }

@@ -66,7 +66,7 @@ namespace SelbeNix.Controls
             set => SetValue(HoverScaleProperty, value);
         }
 
-        private void UpdateFontSize()
+        private void UpdateHoverScale()
         {
             _HoverScale = HoverScale;
         }
@@ -138,7 +138,7 @@ namespace SelbeNix.Controls
                     if (newValue is not null)
                     {
                         if (bindableObject is ToggleImageButton tib)
-                            tib.UpdateFontSize();
+                            tib.UpdateHoverScale();
                     }
                 });
     }

@@ -48,7 +48,7 @@ public partial class RxItem : ObservableObject
     /// <summary>
     /// Takes the receiver's version as it is shown, "major.minor.build" from its record.
     /// </summary>
-    public void GetDisplayVersion(string displayVersionNumber)
+    public void SetDisplayVersion(string displayVersionNumber)
     {
         DisplayVersion = displayVersionNumber ?? string.Empty;
     }

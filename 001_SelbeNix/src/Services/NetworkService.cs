@@ -22,7 +22,7 @@ public class NetworkService
     /// Internet when the connection has a default gateway, Local when it has none, None without a
     /// connection.
     /// </summary>
-    public NetworkAccess GetAccessTypeAsync()
+    public NetworkAccess GetAccessType()
     {
         NetworkInterface current = CurrentInterface();
         if (current == null)

@@ -460,7 +460,7 @@ public partial class MainViewModel : BaseViewModel, BelongingsScanObserver
         {
             try
             {
-                accessType = services.GetService<NetworkService>().GetAccessTypeAsync();
+                accessType = services.GetService<NetworkService>().GetAccessType();
                 _CurNetworkSource = services.GetService<NetworkService>().GetCurrentNetworkSource();
                 connectionProfile = services.GetService<NetworkService>().GetConnectionProfile;
             }
@@ -557,7 +557,7 @@ public partial class MainViewModel : BaseViewModel, BelongingsScanObserver
                         Enable_CMS = (record.m_Attr & RxSupport_CMS_Bit) == RxSupport_CMS_Bit,
                         TxReverseCtrl = (record.m_Attr & RxSupport_ReverseCtrl_Bit) == RxSupport_ReverseCtrl_Bit,
                     };
-                    newRx.GetDisplayVersion(record.m_DisplayVersionNumber);
+                    newRx.SetDisplayVersion(record.m_DisplayVersionNumber);
                     newRx.CheckDeviceType();
                     if (tempRxItem != null)
                     {
@@ -671,7 +671,7 @@ public partial class MainViewModel : BaseViewModel, BelongingsScanObserver
                             Enable_CMS = (managedRecord.m_Attr & RxSupport_CMS_Bit) == RxSupport_CMS_Bit,
                             TxReverseCtrl = (managedRecord.m_Attr & RxSupport_ReverseCtrl_Bit) == RxSupport_ReverseCtrl_Bit
                         };
-                        newRx.GetDisplayVersion(managedRecord.m_DisplayVersionNumber);
+                        newRx.SetDisplayVersion(managedRecord.m_DisplayVersionNumber);
                         newRx.CheckDeviceType();
 
                         retValRx = newRx;
