@@ -24,10 +24,10 @@ namespace SelbeNix.ViewModels
         string _AMS_IP = "ams.example";
         string _Rx_IP =string.Empty;
         string _Token_Id = string.Empty;
-        string _getwayconfig = string.Empty;
+        string _gatewayConfig = string.Empty;
 
         [RelayCommand]
-        private async Task GetGatwayConfig()
+        private async Task GetGatewayConfig()
         {
             _Rx_IP = _service.GetService<RxDashboardViewModel>().PeerRx.Description;
 
@@ -88,7 +88,7 @@ namespace SelbeNix.ViewModels
                 {
                     cw.Connect();
 
-                    cw.Send(_getwayconfig);
+                    cw.Send(_gatewayConfig);
                     Thread.Sleep(1000);
                 });
             }
@@ -170,7 +170,7 @@ namespace SelbeNix.ViewModels
                         response.EnsureSuccessStatusCode();
                         var Result = await response.Content.ReadAsStringAsync();
 
-                        _getwayconfig = Result;
+                        _gatewayConfig = Result;
                     }
                 }
             }

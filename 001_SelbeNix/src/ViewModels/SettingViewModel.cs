@@ -195,7 +195,7 @@ public partial class SettingViewModel : BaseViewModel
 
 #region OTA_process
     [RelayCommand]
-    void ApplaySetting()
+    void ApplySetting()
     {
         Microsoft.Maui.Controls.Application.Current.Dispatcher.Dispatch(async () =>
         {
