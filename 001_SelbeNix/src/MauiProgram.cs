@@ -91,7 +91,7 @@ namespace SelbeNix
 
             builder.Services.AddSingleton<ViewModels.SettingViewModel>();
 
-            builder.Services.AddSingleton<ViewModels.ConferenceGuidViewModel>();
+            builder.Services.AddSingleton<ViewModels.ConferenceGuideViewModel>();
 
             builder.Services.AddSingleton<ViewModels.AMSViewModel>();
 

@@ -3,11 +3,11 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace SelbeNix.ViewModels
 {
-    public class ConferenceGuidViewModel: BaseViewModel
+    public class ConferenceGuideViewModel: BaseViewModel
     {
         IServiceProvider _service;
 
-        public ConferenceGuidViewModel(IServiceProvider service)
+        public ConferenceGuideViewModel(IServiceProvider service)
         {
             _service = service;
         }
