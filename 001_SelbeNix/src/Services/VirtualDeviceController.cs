@@ -1,6 +1,6 @@
 /*
  * Exposes up to four virtual camera, microphone and speaker slots on the PC and feeds them from
- * one paired sender's media streams. A caller first binds a TxItem with InitVDecice, which also
+ * one paired sender's media streams. A caller first binds a TxItem with InitVDevice, which also
  * subscribes to virtual-device and RTSP status notifications, then calls ActivateVirtualDevice for
  * a slot. When a capture app starts or stops the virtual camera, OnVirtualDevNotified runs
  * VCamPlay or VCamStop, which open or close a playback connection and keep its controller in the
@@ -70,7 +70,7 @@ namespace SelbeNix.Services
         string PM_UVC_NV12 = "NV12";
         string PM_UVC_YUY2 = "YUY2";
         /// <summary>
-        /// Notification subscribed to in InitVDecice; its payload carries Status and DeviceID.
+        /// Notification subscribed to in InitVDevice; its payload carries Status and DeviceID.
         /// </summary>
         string PM_UVC_RTSP_CONNECTION_STATUS = "PM_UVC_RTSP_CONNECTION_STATUS";
 
@@ -101,8 +101,8 @@ namespace SelbeNix.Services
         private bool[] m_bSpkActivated = { false, false, false, false };
 
         /// <summary>
-        /// The item whose stream feeds every slot; set by InitVDecice and cleared by FreeVDevice.
-        /// Several methods read it without a null check, so InitVDecice must run first.
+        /// The item whose stream feeds every slot; set by InitVDevice and cleared by FreeVDevice.
+        /// Several methods read it without a null check, so InitVDevice must run first.
         /// </summary>
         private TxItem ActivatedUVCDevice = null;
         /// <summary>
@@ -171,7 +171,7 @@ namespace SelbeNix.Services
         /// handles. Call it before activating slots or receiving camera events, and pair each call
         /// with FreeVDevice, which removes the handles stored here.
         /// </summary>
-        public void InitVDecice(TxItem? theTx)
+        public void InitVDevice(TxItem? theTx)
         {
             IxroVo.NotificationManagerManaged EventMgr = IxroVo.NotificationManagerManaged.defaultNotificationManager();
 
@@ -183,8 +183,8 @@ namespace SelbeNix.Services
             AddNotification(OnVirtualDevNotified);
         }
         /// <summary>
-        /// Unsubscribes with the handles saved by InitVDecice and clears the active item, so
-        /// activation and camera playback need a new InitVDecice call afterwards.
+        /// Unsubscribes with the handles saved by InitVDevice and clears the active item, so
+        /// activation and camera playback need a new InitVDevice call afterwards.
         /// </summary>
         public void FreeVDevice()
         {
@@ -342,8 +342,8 @@ namespace SelbeNix.Services
                 }
 
 
-                // The slot's UVC mode is 0 when the item's isModeSwith is set and 1 otherwise.
-                if (theTxItem.isModeSwith)
+                // The slot's UVC mode is 0 when the item's isModeSwitch is set and 1 otherwise.
+                if (theTxItem.isModeSwitch)
                 {
                     EventMgr.SetUVCMode(index, 0);
                 }
@@ -427,7 +427,7 @@ namespace SelbeNix.Services
                         record.m_DiscoveringState = (IxroVo.BelongingsState)IxroVo.PMBelongingsStatus.BelongingsStateReadyToConnect;
                         record.m_FeatureOptions = 0xFFFF;
                         record.m_Name = theTxItem.DeviceName;
-                        record.m_Port = (int)6618;
+                        record.m_Port = 6618;
                         record.m_SupportedFeatures = (uint)IxroVo.PMFeaturePriority.kNSSVideoHIMCNormal; /* add HIMC_Normal*/
                         record.m_WantedFeature = (uint)IxroVo.PMFeaturePriority.kNSSVideoHIMCNormal; /* add HIMC_Normal*/
 
@@ -569,7 +569,7 @@ namespace SelbeNix.Services
         public int ActivateVirtualDevice(int index, bool bCam, bool bMic, bool bSpk)
         {
             int index1 = -1;
-            // InitVDecice must have set the active item, since DeviceName is read without a null
+            // InitVDevice must have set the active item, since DeviceName is read without a null
             // check.
             TxItem? theTxItem = ActivatedUVCDevice;
 
@@ -946,7 +946,7 @@ namespace SelbeNix.Services
 
         public string DeviceName { get; set; }
         public bool isRtspCamera { get; set; }
-        public bool isModeSwith { get; set; }
+        public bool isModeSwitch { get; set; }
     }
 
 }
