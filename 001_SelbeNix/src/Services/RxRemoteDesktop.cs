@@ -85,17 +85,17 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
 
         if (m_InformWallManager == null)
         {
-            Logger.OutputLog(4, "Create default informwall manager failed!!!");
+            Logger.OutputLog(Logger.LS_ERROR, "Create default informwall manager failed!!!");
         }
 
         if (!m_InformWallManager.EnableAutoChangeLayout(true))
         {
-            Logger.OutputLog(4, "Enable auto change layout failed!!!");
+            Logger.OutputLog(Logger.LS_ERROR, "Enable auto change layout failed!!!");
         }
 
         if (!m_InformWallManager.Start())
         {
-            Logger.OutputLog(4, "Start informwall manager failed!!!");
+            Logger.OutputLog(Logger.LS_ERROR, "Start informwall manager failed!!!");
         }
 
         PMDisplayViewManagerManaged displayManager = PMDisplayViewManagerManaged.defaultDisplayViewManager();
@@ -185,7 +185,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         {
             if (!(bool)hasHardwareHWDecoder_h264 || (int)renderType != 0)
             {
-                Logger.OutputLog(2, "Quicksync decoder not support!!!");
+                Logger.OutputLog(Logger.LS_INFO, "Quicksync decoder not support!!!");
                 return false;
             }
         }
@@ -241,7 +241,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         m_InformView = m_InformWallManager.GetInformViewInform(displayView_handle);
         m_DisplayId = m_InformView.ID;
 
-        string BPCType = "PBC_MultiMode";
+        string pbcType = "PBC_MultiMode";
         string pbcTypeM2R = "PBC_MultiModeRTSP";
 
         uint wantedFeatures = 2048u;
@@ -275,7 +275,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         }
         else
         {
-            operatorName = BPCType;
+            operatorName = pbcType;
         }
 
         NotificationManagerManaged notificationManager = NotificationManagerManaged.defaultNotificationManager();
@@ -497,7 +497,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         return true;
     }
 
-    public bool SetOperation(OperationManaged Operation, uint BindindID)
+    public bool SetOperation(OperationManaged Operation, uint BindingID)
     {
         string strOperationName = Operation.GetOperationName();
 
@@ -509,7 +509,7 @@ public class RxRemoteDesktop : IPMGUIDisplayViewController, IPMPBCGUIDelegate, I
         return true;
     }
 
-    public bool RemoveOperation(uint BindindID)
+    public bool RemoveOperation(uint BindingID)
     {
         return true;
     }
