@@ -23,7 +23,7 @@ namespace NSSModel
         /// <summary>
         /// The server running the feature; NSSServer sets it on start and clears it on stop.
         /// </summary>
-        public NSSServer m_nSSServer;
+        public NSSServer m_NSSServer;
 
         public NSSFeature(FeatureID ID)
         {

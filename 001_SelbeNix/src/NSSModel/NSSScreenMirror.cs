@@ -201,12 +201,12 @@ namespace NSSModel
                     Console.WriteLine("Resolution Change!");
                     m_iScreenWidth = width;
                     m_iScreenHeight = height;
-                    m_nSSServer.ChangeVideoDimension(this, width, height);
+                    m_NSSServer.ChangeVideoDimension(this, width, height);
                 }
                 else
                 {
                     Console.WriteLine("Resolution Change!");
-                    m_nSSServer.ChangeVideoDimension(this, width, height);
+                    m_NSSServer.ChangeVideoDimension(this, width, height);
                 }
 
             }

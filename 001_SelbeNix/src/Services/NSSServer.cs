@@ -381,7 +381,7 @@ namespace SelbeNix.Services
 
             if (CurrentFeature != null)
             {
-                CurrentFeature.m_nSSServer = null;
+                CurrentFeature.m_NSSServer = null;
                 CurrentFeature = null;
             }
         }
@@ -419,12 +419,12 @@ namespace SelbeNix.Services
                 if (bindingFeature == null)
                 {
                     m_CurrentFeature = new NSSModel.NSSFeature(NSSModel.NSSFeature.TranslateFeatureName(FeatureName));
-                    m_CurrentFeature.m_nSSServer = this;
+                    m_CurrentFeature.m_NSSServer = this;
                 }
                 else
                 {
                     m_CurrentFeature = bindingFeature;
-                    m_CurrentFeature.m_nSSServer = this;
+                    m_CurrentFeature.m_NSSServer = this;
                 }
             }
 
@@ -1084,7 +1084,7 @@ namespace SelbeNix.Services
                 CurrentFeature = Feature;
                 m_hFeatureDT = null;
                 m_OperationError = 0;
-                CurrentFeature.m_nSSServer = this;
+                CurrentFeature.m_NSSServer = this;
                 if (m_OperationError != 0)
                 {
                     result = m_OperationError;
@@ -1107,7 +1107,7 @@ namespace SelbeNix.Services
             {
                 if (CurrentFeature != null)
                 {
-                    CurrentFeature.m_nSSServer = null;
+                    CurrentFeature.m_NSSServer = null;
                 }
                 CurrentFeature = null;
                 FeatureStatus = 5;
