@@ -150,12 +150,12 @@ namespace WpfControlLibrary
 		/// Pen color as 0xAARRGGBB or 0xRRGGBB. Every place that builds a WPF color from it reads
 		/// only the low 24 bits.
 		/// </summary>
-		private uint _Draw_Pen_Color = 0xef963fu;
+		private uint _Draw_Pen_Color = _Default_Draw_Pen_Color;
 		/// <summary>
 		/// The color last received from the host in shared mode. Note mode reuses it as its pen
 		/// color.
 		/// </summary>
-		private uint _Default_AVANote_PainBrush_Color = 0xef963fu;
+		private uint _Default_AVANote_PainBrush_Color = _Default_Draw_Pen_Color;
 
 		private string _avanoteSavePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\VALNENIX\\UserNote.AVANote";
 
@@ -394,7 +394,7 @@ namespace WpfControlLibrary
 					_Draw_Pen_Color = (uint)newColor.A << 24 | (uint)newColor.R << 16 | (uint)newColor.G << 8 | newColor.B;
 					_Draw_Pen_Icon_ColorCode(_Draw_Pen_Color);
 					_Draw_Mode(true, _Draw_Pen_Color);
-					OnAnnotationAction?.Invoke((int)AnnotationTools.PenColor, (uint)_Draw_Pen_Color & 0x00ffffff);
+					OnAnnotationAction?.Invoke((int)AnnotationTools.PenColor, _Draw_Pen_Color & 0x00ffffff);
 				}
 			}
 		}
@@ -1061,7 +1061,7 @@ namespace WpfControlLibrary
 
 		void OtkWpfControl_OpenGLDraw(object? sender, WpfControlLibrary.OtkWpfControl.OtkWpfControl.OpenGLDrawEventArgs e)
 		{
-			if (sender is WpfControlLibrary.OtkWpfControl.OtkWpfControl tmpOtkControl)
+			if (sender is WpfControlLibrary.OtkWpfControl.OtkWpfControl)
 			{
 				e.Redrawn = mScene.Render(e.RenderingTime);
 			}
