@@ -155,7 +155,7 @@ namespace WpfControlLibrary
 		/// The color last received from the host in shared mode. Note mode reuses it as its pen
 		/// color.
 		/// </summary>
-		private uint _Default_AVANote_PainBrush_Color = _Default_Draw_Pen_Color;
+		private uint _Default_AVANote_PaintBrush_Color = _Default_Draw_Pen_Color;
 
 		private string _avanoteSavePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\VALNENIX\\UserNote.AVANote";
 
@@ -196,8 +196,8 @@ namespace WpfControlLibrary
 					OtkWpfCtrl.Visibility = Visibility.Hidden;
 					TitleBarIcon.Visibility = Visibility.Hidden;
 					TitleBarText.Visibility = Visibility.Hidden;
-					drow_content_grid.SetValue(Grid.RowProperty, 0);
-					drow_content_grid.SetValue(Grid.RowSpanProperty, 2);
+					draw_content_grid.SetValue(Grid.RowProperty, 0);
+					draw_content_grid.SetValue(Grid.RowSpanProperty, 2);
 
 					Topmost = true;
 
@@ -208,8 +208,8 @@ namespace WpfControlLibrary
 					OtkWpfCtrl.Visibility = Visibility.Visible;
 					TitleBarIcon.Visibility = Visibility.Visible;
 					TitleBarText.Visibility = Visibility.Visible;
-					drow_content_grid.SetValue(Grid.RowProperty, 1);
-					drow_content_grid.SetValue(Grid.RowSpanProperty, 1);
+					draw_content_grid.SetValue(Grid.RowProperty, 1);
+					draw_content_grid.SetValue(Grid.RowSpanProperty, 1);
 
 					Topmost = false;
 
@@ -239,7 +239,7 @@ namespace WpfControlLibrary
 			_Show_Draw_tools_bar_UI(true);
 
 			// This sets control mode to true, although the flag was just cleared. Checking the
-			// gesture radio raises OnAnotatingToolChanged while the flag is still false, so that
+			// gesture radio raises OnAnnotatingToolChanged while the flag is still false, so that
 			// handler also switches drawing off.
 			_Select_Ctrl_Mode_UI(true);
 
@@ -460,11 +460,11 @@ namespace WpfControlLibrary
 				if (_CollabSpot_Mode)
 				{
 					_Draw_Pen_Color = this.GetDrawColorCode!();
-					_Default_AVANote_PainBrush_Color = _Draw_Pen_Color;
+					_Default_AVANote_PaintBrush_Color = _Draw_Pen_Color;
 				}
 				else
 				{
-					_Draw_Pen_Color = _Default_AVANote_PainBrush_Color;
+					_Draw_Pen_Color = _Default_AVANote_PaintBrush_Color;
 				}
 			}
 			_SetupDefSlotColor(_Draw_Pen_Color);
@@ -1280,7 +1280,7 @@ namespace WpfControlLibrary
 		/// Only the radio that became checked is handled. The choice goes by control name, and
 		/// nameof keeps the names in step with the XAML.
 		/// </summary>
-		private void OnAnotatingToolChanged(object sender, RoutedEventArgs e)
+		private void OnAnnotatingToolChanged(object sender, RoutedEventArgs e)
 		{
 			if (sender is not RadioButton rb) return;
 			if (rb.IsChecked == false) return;
