@@ -541,9 +541,9 @@ namespace WpfControlLibrary
 
 			System.Action barOffSetAction = () =>
 			{
-				var ScaleTransform = new Matrix();
-				ScaleTransform.Scale((float)xFactor, (float)yFactor);
-				inkPanel.Strokes.Transform(ScaleTransform, false);
+				var scaleMatrix = new Matrix();
+				scaleMatrix.Scale((float)xFactor, (float)yFactor);
+				inkPanel.Strokes.Transform(scaleMatrix, false);
 
 				_BlockRxToolBarPixel = (int)(inkPanel.ActualWidth * 0.045);
 			};
@@ -680,16 +680,16 @@ namespace WpfControlLibrary
 
 			Point point = System.Windows.Input.Mouse.GetPosition(inkPanel);
 
-			// BlockControl is false only for a press inside the strip (X at most the strip width
+			// controlAllowed is false only for a press inside the strip (X at most the strip width
 			// and Y at least the strip width) while the host asks for blocking. For example, with
 			// a width of 57, a press at 30,200 is dropped when the editing mode is None.
-			bool BlockControl = true;
+			bool controlAllowed = true;
 			if (BlockLeftSideCtrl != null)
 			{
-				BlockControl = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
+				controlAllowed = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
 			}
 
-			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !BlockControl)
+			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !controlAllowed)
 				return;
 
 			if (_CollabSpot_Mode && !_isBehavior_JectorModerator)
@@ -713,13 +713,13 @@ namespace WpfControlLibrary
 			{
 				Point point = System.Windows.Input.Mouse.GetPosition(inkPanel);
 
-				bool BlockControl = true;
+				bool controlAllowed = true;
 				if (BlockLeftSideCtrl != null)
 				{
-					BlockControl = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
+					controlAllowed = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
 				}
 
-				if (inkPanel.EditingMode == InkCanvasEditingMode.None && !BlockControl)
+				if (inkPanel.EditingMode == InkCanvasEditingMode.None && !controlAllowed)
 					return;
 
 				if (_CollabSpot_Mode && !_isBehavior_JectorModerator)
@@ -748,10 +748,10 @@ namespace WpfControlLibrary
 		{
 			Point point = Mouse.GetPosition(inkPanel);
 
-			bool BlockControl = true;
+			bool controlAllowed = true;
 			if (BlockLeftSideCtrl != null)
 			{
-				BlockControl = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
+				controlAllowed = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
 			}
 
 			if (_currentTransaction != null)
@@ -761,7 +761,7 @@ namespace WpfControlLibrary
 				_currentTransaction = null;
 			}
 
-			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !BlockControl)
+			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !controlAllowed)
 				return;
 
 			if (_CollabSpot_Mode && !_isBehavior_JectorModerator)
