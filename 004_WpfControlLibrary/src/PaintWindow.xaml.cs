@@ -25,7 +25,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Color = System.Windows.Media.Color;
 using ColorConverter = System.Windows.Media.ColorConverter;
-using Image = System.Windows.Controls.Image;
 using Point = System.Windows.Point;
 using Size = System.Drawing.Size;
 namespace WpfControlLibrary
@@ -491,16 +490,13 @@ namespace WpfControlLibrary
 		{
 			string _image_path = "pack://application:,,,/WpfControlLibrary;component/Images/";
 			ImageBrush? imgBGColor = new ImageBrush();
-			Image? img = new Image();
 			try
 			{
-				img.Source = new BitmapImage(new Uri(_image_path + ImageFileName, UriKind.RelativeOrAbsolute));
-				imgBGColor.ImageSource = img.Source;
+				imgBGColor.ImageSource = new BitmapImage(new Uri(_image_path + ImageFileName, UriKind.RelativeOrAbsolute));
 			}
 			catch
 			{ 
-				img.Source = new BitmapImage(new Uri(_image_path + "tool_pen_btn_hover.png", UriKind.RelativeOrAbsolute));
-				imgBGColor.ImageSource = img.Source;
+				imgBGColor.ImageSource = new BitmapImage(new Uri(_image_path + "tool_pen_btn_hover.png", UriKind.RelativeOrAbsolute));
 			}
 			btn_draw_pen.Background = imgBGColor;
 		}
@@ -814,8 +810,7 @@ namespace WpfControlLibrary
 		{
 			if (bEnable)
 			{
-				SolidColorBrush penColor = new SolidColorBrush(Color.FromRgb((byte)(PenColor >> 16), (byte)(PenColor >> 8), (byte)PenColor));
-				inkPanel.DefaultDrawingAttributes.Color = penColor.Color;
+				inkPanel.DefaultDrawingAttributes.Color = Color.FromRgb((byte)(PenColor >> 16), (byte)(PenColor >> 8), (byte)PenColor);
 
 				inkPanel.UseCustomCursor = true;
 
