@@ -25,7 +25,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Color = System.Windows.Media.Color;
 using ColorConverter = System.Windows.Media.ColorConverter;
-using Image = System.Windows.Controls.Image;
 using Point = System.Windows.Point;
 using Size = System.Drawing.Size;
 namespace WpfControlLibrary
@@ -150,12 +149,12 @@ namespace WpfControlLibrary
 		/// Pen color as 0xAARRGGBB or 0xRRGGBB. Every place that builds a WPF color from it reads
 		/// only the low 24 bits.
 		/// </summary>
-		private uint _Draw_Pen_Color = 0xef963fu;
+		private uint _Draw_Pen_Color = _Default_Draw_Pen_Color;
 		/// <summary>
 		/// The color last received from the host in shared mode. Note mode reuses it as its pen
 		/// color.
 		/// </summary>
-		private uint _Default_AVANote_PainBrush_Color = 0xef963fu;
+		private uint _Default_AVANote_PaintBrush_Color = _Default_Draw_Pen_Color;
 
 		private string _avanoteSavePath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\VALNENIX\\UserNote.AVANote";
 
@@ -196,8 +195,8 @@ namespace WpfControlLibrary
 					OtkWpfCtrl.Visibility = Visibility.Hidden;
 					TitleBarIcon.Visibility = Visibility.Hidden;
 					TitleBarText.Visibility = Visibility.Hidden;
-					drow_content_grid.SetValue(Grid.RowProperty, 0);
-					drow_content_grid.SetValue(Grid.RowSpanProperty, 2);
+					draw_content_grid.SetValue(Grid.RowProperty, 0);
+					draw_content_grid.SetValue(Grid.RowSpanProperty, 2);
 
 					Topmost = true;
 
@@ -208,8 +207,8 @@ namespace WpfControlLibrary
 					OtkWpfCtrl.Visibility = Visibility.Visible;
 					TitleBarIcon.Visibility = Visibility.Visible;
 					TitleBarText.Visibility = Visibility.Visible;
-					drow_content_grid.SetValue(Grid.RowProperty, 1);
-					drow_content_grid.SetValue(Grid.RowSpanProperty, 1);
+					draw_content_grid.SetValue(Grid.RowProperty, 1);
+					draw_content_grid.SetValue(Grid.RowSpanProperty, 1);
 
 					Topmost = false;
 
@@ -239,7 +238,7 @@ namespace WpfControlLibrary
 			_Show_Draw_tools_bar_UI(true);
 
 			// This sets control mode to true, although the flag was just cleared. Checking the
-			// gesture radio raises OnAnotatingToolChanged while the flag is still false, so that
+			// gesture radio raises OnAnnotatingToolChanged while the flag is still false, so that
 			// handler also switches drawing off.
 			_Select_Ctrl_Mode_UI(true);
 
@@ -394,7 +393,7 @@ namespace WpfControlLibrary
 					_Draw_Pen_Color = (uint)newColor.A << 24 | (uint)newColor.R << 16 | (uint)newColor.G << 8 | newColor.B;
 					_Draw_Pen_Icon_ColorCode(_Draw_Pen_Color);
 					_Draw_Mode(true, _Draw_Pen_Color);
-					OnAnnotationAction?.Invoke((int)AnnotationTools.PenColor, (uint)_Draw_Pen_Color & 0x00ffffff);
+					OnAnnotationAction?.Invoke((int)AnnotationTools.PenColor, _Draw_Pen_Color & 0x00ffffff);
 				}
 			}
 		}
@@ -460,11 +459,11 @@ namespace WpfControlLibrary
 				if (_CollabSpot_Mode)
 				{
 					_Draw_Pen_Color = this.GetDrawColorCode!();
-					_Default_AVANote_PainBrush_Color = _Draw_Pen_Color;
+					_Default_AVANote_PaintBrush_Color = _Draw_Pen_Color;
 				}
 				else
 				{
-					_Draw_Pen_Color = _Default_AVANote_PainBrush_Color;
+					_Draw_Pen_Color = _Default_AVANote_PaintBrush_Color;
 				}
 			}
 			_SetupDefSlotColor(_Draw_Pen_Color);
@@ -491,16 +490,13 @@ namespace WpfControlLibrary
 		{
 			string _image_path = "pack://application:,,,/WpfControlLibrary;component/Images/";
 			ImageBrush? imgBGColor = new ImageBrush();
-			Image? img = new Image();
 			try
 			{
-				img.Source = new BitmapImage(new Uri(_image_path + ImageFileName, UriKind.RelativeOrAbsolute));
-				imgBGColor.ImageSource = img.Source;
+				imgBGColor.ImageSource = new BitmapImage(new Uri(_image_path + ImageFileName, UriKind.RelativeOrAbsolute));
 			}
 			catch
 			{ 
-				img.Source = new BitmapImage(new Uri(_image_path + "tool_pen_btn_hover.png", UriKind.RelativeOrAbsolute));
-				imgBGColor.ImageSource = img.Source;
+				imgBGColor.ImageSource = new BitmapImage(new Uri(_image_path + "tool_pen_btn_hover.png", UriKind.RelativeOrAbsolute));
 			}
 			btn_draw_pen.Background = imgBGColor;
 		}
@@ -541,9 +537,9 @@ namespace WpfControlLibrary
 
 			System.Action barOffSetAction = () =>
 			{
-				var ScaleTransform = new Matrix();
-				ScaleTransform.Scale((float)xFactor, (float)yFactor);
-				inkPanel.Strokes.Transform(ScaleTransform, false);
+				var scaleMatrix = new Matrix();
+				scaleMatrix.Scale((float)xFactor, (float)yFactor);
+				inkPanel.Strokes.Transform(scaleMatrix, false);
 
 				_BlockRxToolBarPixel = (int)(inkPanel.ActualWidth * 0.045);
 			};
@@ -680,16 +676,16 @@ namespace WpfControlLibrary
 
 			Point point = System.Windows.Input.Mouse.GetPosition(inkPanel);
 
-			// BlockControl is false only for a press inside the strip (X at most the strip width
+			// controlAllowed is false only for a press inside the strip (X at most the strip width
 			// and Y at least the strip width) while the host asks for blocking. For example, with
 			// a width of 57, a press at 30,200 is dropped when the editing mode is None.
-			bool BlockControl = true;
+			bool controlAllowed = true;
 			if (BlockLeftSideCtrl != null)
 			{
-				BlockControl = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
+				controlAllowed = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
 			}
 
-			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !BlockControl)
+			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !controlAllowed)
 				return;
 
 			if (_CollabSpot_Mode && !_isBehavior_JectorModerator)
@@ -713,13 +709,13 @@ namespace WpfControlLibrary
 			{
 				Point point = System.Windows.Input.Mouse.GetPosition(inkPanel);
 
-				bool BlockControl = true;
+				bool controlAllowed = true;
 				if (BlockLeftSideCtrl != null)
 				{
-					BlockControl = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
+					controlAllowed = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
 				}
 
-				if (inkPanel.EditingMode == InkCanvasEditingMode.None && !BlockControl)
+				if (inkPanel.EditingMode == InkCanvasEditingMode.None && !controlAllowed)
 					return;
 
 				if (_CollabSpot_Mode && !_isBehavior_JectorModerator)
@@ -748,10 +744,10 @@ namespace WpfControlLibrary
 		{
 			Point point = Mouse.GetPosition(inkPanel);
 
-			bool BlockControl = true;
+			bool controlAllowed = true;
 			if (BlockLeftSideCtrl != null)
 			{
-				BlockControl = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
+				controlAllowed = point.X > _BlockRxToolBarPixel || point.Y < _BlockRxToolBarPixel || !this.BlockLeftSideCtrl!();
 			}
 
 			if (_currentTransaction != null)
@@ -761,7 +757,7 @@ namespace WpfControlLibrary
 				_currentTransaction = null;
 			}
 
-			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !BlockControl)
+			if (inkPanel.EditingMode == InkCanvasEditingMode.None && !controlAllowed)
 				return;
 
 			if (_CollabSpot_Mode && !_isBehavior_JectorModerator)
@@ -814,8 +810,7 @@ namespace WpfControlLibrary
 		{
 			if (bEnable)
 			{
-				SolidColorBrush penColor = new SolidColorBrush(Color.FromRgb((byte)(PenColor >> 16), (byte)(PenColor >> 8), (byte)PenColor));
-				inkPanel.DefaultDrawingAttributes.Color = penColor.Color;
+				inkPanel.DefaultDrawingAttributes.Color = Color.FromRgb((byte)(PenColor >> 16), (byte)(PenColor >> 8), (byte)PenColor);
 
 				inkPanel.UseCustomCursor = true;
 
@@ -1061,7 +1056,7 @@ namespace WpfControlLibrary
 
 		void OtkWpfControl_OpenGLDraw(object? sender, WpfControlLibrary.OtkWpfControl.OtkWpfControl.OpenGLDrawEventArgs e)
 		{
-			if (sender is WpfControlLibrary.OtkWpfControl.OtkWpfControl tmpOtkControl)
+			if (sender is WpfControlLibrary.OtkWpfControl.OtkWpfControl)
 			{
 				e.Redrawn = mScene.Render(e.RenderingTime);
 			}
@@ -1280,7 +1275,7 @@ namespace WpfControlLibrary
 		/// Only the radio that became checked is handled. The choice goes by control name, and
 		/// nameof keeps the names in step with the XAML.
 		/// </summary>
-		private void OnAnotatingToolChanged(object sender, RoutedEventArgs e)
+		private void OnAnnotatingToolChanged(object sender, RoutedEventArgs e)
 		{
 			if (sender is not RadioButton rb) return;
 			if (rb.IsChecked == false) return;
