@@ -22,9 +22,8 @@ namespace Validator
         {
             GetAvailableInputLanguages();
 
-            string curLanguageCode = null;
             //Get the current system language of this device.
-            curLanguageCode = GetCurrentInputLanguageCode();
+            string curLanguageCode = GetCurrentInputLanguageCode();
             if (curLanguageCode != null)
             {
                 sLanguageCode = curLanguageCode;
@@ -66,7 +65,7 @@ namespace Validator
             if (File.Exists(LanguageIniPath))
             {
                 KWorld.GetIniFile INI_reference = new KWorld.GetIniFile(LanguageIniPath);
-                string TempStr = Convert.ToString(INI_reference.GetStrValue(Session, Key, string.Empty));
+                string TempStr = INI_reference.GetStrValue(Session, Key, string.Empty);
                 if (TempStr == string.Empty)
                 {
                     TempStr = DefaultString;
@@ -137,9 +136,7 @@ namespace Validator
         //Use system notation to get the system language.
         private static string GetCurrentInputLanguageCode()
         {
-            string language = null;
-            System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.CurrentUICulture;
-            language = ci.Name;
+            string language = System.Globalization.CultureInfo.CurrentUICulture.Name;
             string sInputLanguageCode = null;
             if (language != null)
             {
@@ -170,24 +167,21 @@ namespace Validator
                         Console.WriteLine("20190701 - validator - GUIService - GetAvailableInputLanguages is called - language = " + language);
                         if (language.StartsWith("ja-"))
                         {
-                            bool b_contain_ja_JP = mInputLanguages.ContainsKey(language);
-                            if (!b_contain_ja_JP)
+                            if (!mInputLanguages.ContainsKey(language))
                             {
                                 mInputLanguages.Add(language, "0411");
                             }    
                         }
                         else if (language.StartsWith("fr-"))
                         {
-                            bool b_contain_fr_FR = mInputLanguages.ContainsKey(language);
-                            if (!b_contain_fr_FR)
+                            if (!mInputLanguages.ContainsKey(language))
                             {
                                 mInputLanguages.Add(language, "040C");
                             }  
                         }
                         else if (language.StartsWith("zh-"))
                         {
-                            bool b_contain_zh_TW = mInputLanguages.ContainsKey(language);
-                            if (!b_contain_zh_TW)
+                            if (!mInputLanguages.ContainsKey(language))
                             {
                                 mInputLanguages.Add(language, "0404");
                             }
