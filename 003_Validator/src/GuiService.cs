@@ -83,11 +83,11 @@ namespace Validator
         {
             KWorld.GetIniFile languageIni = new KWorld.GetIniFile(Application.StartupPath+"\\Language\\Lang.ini");
             string sLanguageName = "English";
-            NameValueCollection sectionName = new NameValueCollection();
-            languageIni.GetAllValue("Language", ref sectionName);
-            foreach (string name in sectionName)
+            NameValueCollection sectionValues = new NameValueCollection();
+            languageIni.GetAllValue("Language", ref sectionValues);
+            foreach (string name in sectionValues)
             {
-                string code = sectionName[name];
+                string code = sectionValues[name];
 
                 if (code == sLanguageCode)
                 {
@@ -110,13 +110,13 @@ namespace Validator
         {
             KWorld.GetIniFile languageIni = new KWorld.GetIniFile(Application.StartupPath+"\\Language\\Lang.ini");
             string sLanguageCode = "0409";
-            NameValueCollection sectionName = new NameValueCollection();
-            languageIni.GetAllValue("Language", ref sectionName);
-            foreach (string name in sectionName)
+            NameValueCollection sectionValues = new NameValueCollection();
+            languageIni.GetAllValue("Language", ref sectionValues);
+            foreach (string name in sectionValues)
             {
                 if (name == sLanguageName)
                 {
-                    sLanguageCode = sectionName[name];
+                    sLanguageCode = sectionValues[name];
                     break;
                 }
             }
@@ -126,10 +126,10 @@ namespace Validator
         public NameValueCollection GetSection(string SectionName)
         {
             KWorld.GetIniFile languageIni = new KWorld.GetIniFile(Application.StartupPath+"\\Language\\Lang.ini");
-            NameValueCollection sectionName = new NameValueCollection();
-            languageIni.GetAllValue(SectionName, ref sectionName);
+            NameValueCollection sectionValues = new NameValueCollection();
+            languageIni.GetAllValue(SectionName, ref sectionValues);
 
-            return sectionName;
+            return sectionValues;
         }
 
 
