@@ -22,9 +22,8 @@ namespace Validator
         {
             GetAvailableInputLanguages();
 
-            string curLanguageCode = null;
             //Get the current system language of this device.
-            curLanguageCode = GetCurrentInputLanguageCode();
+            string curLanguageCode = GetCurrentInputLanguageCode();
             if (curLanguageCode != null)
             {
                 sLanguageCode = curLanguageCode;
@@ -66,7 +65,7 @@ namespace Validator
             if (File.Exists(LanguageIniPath))
             {
                 KWorld.GetIniFile INI_reference = new KWorld.GetIniFile(LanguageIniPath);
-                string TempStr = Convert.ToString(INI_reference.GetStrValue(Session, Key, string.Empty));
+                string TempStr = INI_reference.GetStrValue(Session, Key, string.Empty);
                 if (TempStr == string.Empty)
                 {
                     TempStr = DefaultString;
@@ -84,11 +83,11 @@ namespace Validator
         {
             KWorld.GetIniFile languageIni = new KWorld.GetIniFile(Application.StartupPath+"\\Language\\Lang.ini");
             string sLanguageName = "English";
-            NameValueCollection sectionName = new NameValueCollection();
-            languageIni.GetAllValue("Language", ref sectionName);
-            foreach (string name in sectionName)
+            NameValueCollection sectionValues = new NameValueCollection();
+            languageIni.GetAllValue("Language", ref sectionValues);
+            foreach (string name in sectionValues)
             {
-                string code = sectionName[name];
+                string code = sectionValues[name];
 
                 if (code == sLanguageCode)
                 {
@@ -111,13 +110,13 @@ namespace Validator
         {
             KWorld.GetIniFile languageIni = new KWorld.GetIniFile(Application.StartupPath+"\\Language\\Lang.ini");
             string sLanguageCode = "0409";
-            NameValueCollection sectionName = new NameValueCollection();
-            languageIni.GetAllValue("Language", ref sectionName);
-            foreach (string name in sectionName)
+            NameValueCollection sectionValues = new NameValueCollection();
+            languageIni.GetAllValue("Language", ref sectionValues);
+            foreach (string name in sectionValues)
             {
                 if (name == sLanguageName)
                 {
-                    sLanguageCode = sectionName[name];
+                    sLanguageCode = sectionValues[name];
                     break;
                 }
             }
@@ -127,19 +126,17 @@ namespace Validator
         public NameValueCollection GetSection(string SectionName)
         {
             KWorld.GetIniFile languageIni = new KWorld.GetIniFile(Application.StartupPath+"\\Language\\Lang.ini");
-            NameValueCollection sectionName = new NameValueCollection();
-            languageIni.GetAllValue(SectionName, ref sectionName);
+            NameValueCollection sectionValues = new NameValueCollection();
+            languageIni.GetAllValue(SectionName, ref sectionValues);
 
-            return sectionName;
+            return sectionValues;
         }
 
 
         //Use system notation to get the system language.
         private static string GetCurrentInputLanguageCode()
         {
-            string language = null;
-            System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.CurrentUICulture;
-            language = ci.Name;
+            string language = System.Globalization.CultureInfo.CurrentUICulture.Name;
             string sInputLanguageCode = null;
             if (language != null)
             {
@@ -170,24 +167,21 @@ namespace Validator
                         Console.WriteLine("20190701 - validator - GUIService - GetAvailableInputLanguages is called - language = " + language);
                         if (language.StartsWith("ja-"))
                         {
-                            bool b_contain_ja_JP = mInputLanguages.ContainsKey(language);
-                            if (!b_contain_ja_JP)
+                            if (!mInputLanguages.ContainsKey(language))
                             {
                                 mInputLanguages.Add(language, "0411");
                             }    
                         }
                         else if (language.StartsWith("fr-"))
                         {
-                            bool b_contain_fr_FR = mInputLanguages.ContainsKey(language);
-                            if (!b_contain_fr_FR)
+                            if (!mInputLanguages.ContainsKey(language))
                             {
                                 mInputLanguages.Add(language, "040C");
                             }  
                         }
                         else if (language.StartsWith("zh-"))
                         {
-                            bool b_contain_zh_TW = mInputLanguages.ContainsKey(language);
-                            if (!b_contain_zh_TW)
+                            if (!mInputLanguages.ContainsKey(language))
                             {
                                 mInputLanguages.Add(language, "0404");
                             }
