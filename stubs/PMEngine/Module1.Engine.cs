@@ -47,7 +47,7 @@ internal unsafe partial class Module1
 	#endregion
 
 	#region Handle release
-	// The 8-byte handle blocks of NSSConstants.cs / NotificationManager: releasing one clears it.
+	// The 8-byte handle blocks of NSSConstantsAndWrappers.cs: releasing one clears it.
 	internal static void ReleaseNotificationHandle(NativeSessionHandle* handle) => *(long*)handle = 0;
 	internal static void ReleaseExecuteEvent(NativeTimerHandle* handle) => *(long*)handle = 0;
 	internal static void ReleaseReturnEvent(NativeChannelHandle* handle) => *(long*)handle = 0;
