@@ -765,12 +765,12 @@ internal partial class Module1 {
         return h;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe IxroVo.NotificationManaged GetNotification(NativeSessionHandle* h) {
+    internal static unsafe IxroVo.NotificationManaged GetNotification(NotificationHandle* h) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         return (IxroVo.NotificationManaged)n.Target;
     }
-    internal static unsafe NativeSessionHandle* AssignNotificationHandle(NativeSessionHandle* h, NativeSessionHandle* r) {
+    internal static unsafe NotificationHandle* AssignNotificationHandle(NotificationHandle* h, NotificationHandle* r) {
         System.IntPtr m;
         IxroVo.NotificationManaged n = GetNotification(r);
         m = new System.IntPtr(*(long*)h);
@@ -780,14 +780,14 @@ internal partial class Module1 {
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseNotificationHandle(NativeSessionHandle* h) {
+    internal static unsafe void ReleaseNotificationHandle(NotificationHandle* h) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         n.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeSessionHandle* CopyNotificationHandle(NativeSessionHandle* h, NativeSessionHandle* r) {
+    internal static unsafe NotificationHandle* CopyNotificationHandle(NotificationHandle* h, NotificationHandle* r) {
         System.IntPtr m = new System.IntPtr(*(long*)r);
         System.IntPtr n;
         System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
@@ -795,7 +795,7 @@ internal partial class Module1 {
         *(void**)h = n.ToPointer();
         return h;
     }
-    internal static unsafe NativeSessionHandle* AllocNotificationHandle(NativeSessionHandle* h, IxroVo.NotificationManaged t) {
+    internal static unsafe NotificationHandle* AllocNotificationHandle(NotificationHandle* h, IxroVo.NotificationManaged t) {
         System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
         *(void**)h = m.ToPointer();
         return h;

@@ -48,11 +48,11 @@ internal unsafe partial class Module1
 
 	#region Handle release
 	// The 8-byte handle blocks of NSSConstantsAndWrappers.cs: releasing one clears it.
-	internal static void ReleaseNotificationHandle(NativeSessionHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseExecuteEvent(NativeTimerHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseReturnEvent(NativeChannelHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseExecRequest(NativeBufferHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseOperationExecutor(NativeQueueHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseNotificationHandle(NotificationHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseExecuteEvent(ExecuteEventHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseReturnEvent(ReturnEventHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseExecRequest(ExecRequestHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseOperationExecutor(OperationExecutorHandle* handle) => *(long*)handle = 0;
 	internal static void ezr(NativeTabBase* handle) => NativeMemory.Clear(handle, 32);
 	#endregion
 

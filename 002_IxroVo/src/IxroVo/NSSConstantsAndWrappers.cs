@@ -634,20 +634,20 @@ namespace IxroVo
 
 
 /// <summary>
-/// Eight-byte opaque block, one long wide, matching a native handle. DestroySession passes its
+/// Eight-byte opaque block, one long wide, matching a native handle. Destroy passes its
 /// address to Module1.ReleaseNotificationHandle.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 unsafe struct
-NativeSessionHandle
+NotificationHandle
 {
 	long
 	storage;
 
 	[SpecialName]
 	public static void
-	DestroySession(NativeSessionHandle* handle)
+	Destroy(NotificationHandle* handle)
 	{
 		Module1.ReleaseNotificationHandle(handle);
 	}
@@ -1156,19 +1156,19 @@ namespace IxroVo
 
 
 /// <summary>
-/// Eight-byte native handle; DestroyTimer passes its address to Module1.ReleaseExecuteEvent.
+/// Eight-byte native handle; Destroy passes its address to Module1.ReleaseExecuteEvent.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 unsafe struct
-NativeTimerHandle
+ExecuteEventHandle
 {
 	long
 	storage;
 
 	[SpecialName]
 	public static void
-	DestroyTimer(NativeTimerHandle* handle)
+	Destroy(ExecuteEventHandle* handle)
 	{
 		Module1.ReleaseExecuteEvent(handle);
 	}
@@ -1176,19 +1176,19 @@ NativeTimerHandle
 
 
 /// <summary>
-/// DestroyChannel passes its address to Module1.ReleaseReturnEvent.
+/// Destroy passes its address to Module1.ReleaseReturnEvent.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 unsafe struct
-NativeChannelHandle
+ReturnEventHandle
 {
 	long
 	storage;
 
 	[SpecialName]
 	public static void
-	DestroyChannel(NativeChannelHandle* handle)
+	Destroy(ReturnEventHandle* handle)
 	{
 		Module1.ReleaseReturnEvent(handle);
 	}
@@ -1196,19 +1196,19 @@ NativeChannelHandle
 
 
 /// <summary>
-/// DestroyBuffer passes its address to Module1.ReleaseExecRequest.
+/// Destroy passes its address to Module1.ReleaseExecRequest.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 unsafe struct
-NativeBufferHandle
+ExecRequestHandle
 {
 	long
 	storage;
 
 	[SpecialName]
 	public static void
-	DestroyBuffer(NativeBufferHandle* handle)
+	Destroy(ExecRequestHandle* handle)
 	{
 		Module1.ReleaseExecRequest(handle);
 	}
@@ -1216,19 +1216,19 @@ NativeBufferHandle
 
 
 /// <summary>
-/// DestroyQueue passes its address to Module1.ReleaseOperationExecutor.
+/// Destroy passes its address to Module1.ReleaseOperationExecutor.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 unsafe struct
-NativeQueueHandle
+OperationExecutorHandle
 {
 	long
 	storage;
 
 	[SpecialName]
 	public static void
-	DestroyQueue(NativeQueueHandle* handle)
+	Destroy(OperationExecutorHandle* handle)
 	{
 		Module1.ReleaseOperationExecutor(handle);
 	}
