@@ -69,7 +69,7 @@ internal partial class Module1 {
     internal static unsafe void ClearExportRange(IxroVo.PMPBCWin_Export** _First, IxroVo.PMPBCWin_Export** _Last, std.ot* _Al) {
     }
     internal static unsafe void ReleaseTabInfo(CMFCRestoredTabInfo* h) {
-        ezr((ATL.lk*)h);
+        DestroyAtlEntry((ATL.lk*)h);
     }
     internal static unsafe std.ot* ReturnOt(std.ot* h) {
         return h;
@@ -398,7 +398,7 @@ internal partial class Module1 {
         return _Ptr;
     }
     internal static unsafe void DeallocateObj(std.abh* __unnamed000, IxroVo.Obj* _Ptr) {
-        evi(_Ptr);
+        DestroyObj(_Ptr);
     }
     internal static unsafe IxroVo.Obj* ReturnObjAlt(IxroVo.Obj* _Arg) {
         return _Arg;
@@ -500,7 +500,7 @@ internal partial class Module1 {
         return h;
     }
     internal static unsafe void* DeallocateObjWithFlag(IxroVo.Obj* h, uint A_0) {
-        evi(h);
+        DestroyObj(h);
         if ((A_0 & 1u) != 0u) {
             @delete((void*)h, 24ul);
         }
@@ -513,7 +513,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualObj(std.abj* h, IxroVo.Obj* _Left, IxroVo.Obj* _Right) {
-        return faa(_Left, _Right);
+        return ObjEquals(_Left, _Right);
     }
     internal static unsafe std.abi* ReturnAbiArg(std.abi* h) {
         return h;
@@ -532,7 +532,7 @@ internal partial class Module1 {
         return (std.abh*)h;
     }
     internal static unsafe void ConstructObj(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
-        ezm(_Ptr, h);
+        ConstructObj(_Ptr, h);
     }
     internal static unsafe IxroVo.Obj* AllocateObjs(std.abh* _Al, ulong* _Count) {
         return AllocateObjArray(_Al, *_Count);
@@ -653,13 +653,13 @@ internal partial class Module1 {
         return _Arg;
     }
     internal static unsafe void ConstructObjAlt(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
-        ezm(_Ptr, h);
+        ConstructObj(_Ptr, h);
     }
     internal static unsafe IxroVo.Obj* ReturnObjFourth(IxroVo.Obj* _Arg) {
         return _Arg;
     }
     internal static unsafe void ConstructObjAlt2(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
-        ezm(_Ptr, h);
+        ConstructObj(_Ptr, h);
     }
     internal static unsafe std.acf* InitAcfObject(std.acf* h, IxroVo.Obj* _Arg) {
         *(IxroVo.Obj**)h = _Arg;

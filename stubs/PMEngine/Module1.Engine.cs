@@ -53,7 +53,7 @@ internal unsafe partial class Module1
 	internal static void ReleaseReturnEvent(ReturnEventHandle* handle) => *(long*)handle = 0;
 	internal static void ReleaseExecRequest(ExecRequestHandle* handle) => *(long*)handle = 0;
 	internal static void ReleaseOperationExecutor(OperationExecutorHandle* handle) => *(long*)handle = 0;
-	internal static void ezr(NativeTabBase* handle) => NativeMemory.Clear(handle, 32);
+	internal static void DestroyAtlEntry(NativeTabBase* handle) => NativeMemory.Clear(handle, 32);
 	#endregion
 
 	#region RTSP pairing service

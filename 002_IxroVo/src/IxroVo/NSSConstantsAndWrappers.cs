@@ -387,13 +387,13 @@ CMFCRestoredTabInfo
 	storage;
 
 	/// <summary>
-	/// Casts the handle to NativeTabBase* and passes it to Module1.ezr.
+	/// Casts the handle to NativeTabBase* and passes it to Module1.DestroyAtlEntry.
 	/// </summary>
 	[SpecialName]
 	public static void
 	DestroyNative(CMFCRestoredTabInfo* handle)
 	{
-		Module1.ezr((NativeTabBase*)handle);
+		Module1.DestroyAtlEntry((NativeTabBase*)handle);
 	}
 };
 
