@@ -74,7 +74,7 @@ internal partial class Module1 {
     internal static unsafe std.ot* ReturnOt(std.ot* h) {
         return h;
     }
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, g.__clr_placement_new_t __unnamed002) {
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, CompilationUnit07.__clr_placement_new_t __unnamed002) {
         return _Where;
     }
     internal static unsafe void DestroyFf(IxroVo.ff* h) {
@@ -681,18 +681,18 @@ internal partial class Module1 {
     internal static unsafe std.acb* ReturnAcbAlt(std.acb* _Arg) {
         return _Arg;
     }
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, aj.__clr_placement_new_t __unnamed002) {
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, CompilationUnit08.__clr_placement_new_t __unnamed002) {
         return _Where;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe IxroVo.ExtendedDisplayControllerManaged GetExtendedDisplayController(ach* h) {
+    internal static unsafe IxroVo.ExtendedDisplayControllerManaged GetExtendedDisplayController(ExtendedDisplayControllerHandle* h) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         return (IxroVo.ExtendedDisplayControllerManaged)n.Target;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe ach* SetExtendedDisplayController(ach* h, IxroVo.ExtendedDisplayControllerManaged t) {
+    internal static unsafe ExtendedDisplayControllerHandle* SetExtendedDisplayController(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         n.Target = (object)t;
@@ -700,14 +700,14 @@ internal partial class Module1 {
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseExtendedDisplayHandle(ach* h) {
+    internal static unsafe void ReleaseExtendedDisplayHandle(ExtendedDisplayControllerHandle* h) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         n.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe ach* CopyExtendedDisplayHandle(ach* h, ach* r) {
+    internal static unsafe ExtendedDisplayControllerHandle* CopyExtendedDisplayHandle(ExtendedDisplayControllerHandle* h, ExtendedDisplayControllerHandle* r) {
         System.IntPtr m = new System.IntPtr(*(long*)r);
         System.IntPtr n;
         System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
@@ -715,7 +715,7 @@ internal partial class Module1 {
         *(void**)h = n.ToPointer();
         return h;
     }
-    internal static unsafe ach* AllocExtendedDisplayHandle(ach* h, IxroVo.ExtendedDisplayControllerManaged t) {
+    internal static unsafe ExtendedDisplayControllerHandle* AllocExtendedDisplayHandle(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
         System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
         *(void**)h = m.ToPointer();
         return h;
@@ -723,20 +723,20 @@ internal partial class Module1 {
     internal static unsafe std.di* ReturnDiPair(std.di* h, std.di* _Al) {
         return h;
     }
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, w.__clr_placement_new_t __unnamed002) {
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, CompilationUnit09.__clr_placement_new_t __unnamed002) {
         return _Where;
     }
-    internal static unsafe void @delete(void* A_0, void* A_1, w.__clr_placement_new_t A_2) {
+    internal static unsafe void PlacementDelete(void* A_0, void* A_1, CompilationUnit09.__clr_placement_new_t A_2) {
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe IxroVo.NotificationManagerManaged GetNotificationManager(acq* h) {
+    internal static unsafe IxroVo.NotificationManagerManaged GetNotificationManager(NotificationManagerHandle* h) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         return (IxroVo.NotificationManagerManaged)n.Target;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe acq* SetNotificationManager(acq* h, IxroVo.NotificationManagerManaged t) {
+    internal static unsafe NotificationManagerHandle* SetNotificationManager(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         n.Target = (object)t;
@@ -744,14 +744,14 @@ internal partial class Module1 {
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void ReleaseNotificationManagerHandle(acq* h) {
+    internal static unsafe void ReleaseNotificationManagerHandle(NotificationManagerHandle* h) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
         n.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe acq* CopyNotificationManagerHandle(acq* h, acq* r) {
+    internal static unsafe NotificationManagerHandle* CopyNotificationManagerHandle(NotificationManagerHandle* h, NotificationManagerHandle* r) {
         System.IntPtr m = new System.IntPtr(*(long*)r);
         System.IntPtr n;
         System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
@@ -759,7 +759,7 @@ internal partial class Module1 {
         *(void**)h = n.ToPointer();
         return h;
     }
-    internal static unsafe acq* AllocNotificationManagerHandle(acq* h, IxroVo.NotificationManagerManaged t) {
+    internal static unsafe NotificationManagerHandle* AllocNotificationManagerHandle(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
         System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
         *(void**)h = m.ToPointer();
         return h;
