@@ -801,62 +801,62 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe ATL.TypeInfoCategory01* CategoryRegistrar01(ATL.TypeInfoCategory01* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory01* ConstructTraceCategory01(ATL.TraceCategory01* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory02* CategoryRegistrar02(ATL.TypeInfoCategory02* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory02* ConstructTraceCategory02(ATL.TraceCategory02* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory03* CategoryRegistrar03(ATL.TypeInfoCategory03* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory03* ConstructTraceCategory03(ATL.TraceCategory03* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory04* CategoryRegistrar04(ATL.TypeInfoCategory04* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory04* ConstructTraceCategory04(ATL.TraceCategory04* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory05* CategoryRegistrar05(ATL.TypeInfoCategory05* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory05* ConstructTraceCategory05(ATL.TraceCategory05* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory06* CategoryRegistrar06(ATL.TypeInfoCategory06* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory06* ConstructTraceCategory06(ATL.TraceCategory06* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory07* CategoryRegistrar07(ATL.TypeInfoCategory07* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory07* ConstructTraceCategory07(ATL.TraceCategory07* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory08* CategoryRegistrar08(ATL.TypeInfoCategory08* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory08* ConstructTraceCategory08(ATL.TraceCategory08* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory09* CategoryRegistrar09(ATL.TypeInfoCategory09* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory09* ConstructTraceCategory09(ATL.TraceCategory09* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory10* CategoryRegistrar10(ATL.TypeInfoCategory10* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory10* ConstructTraceCategory10(ATL.TraceCategory10* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory11* CategoryRegistrar11(ATL.TypeInfoCategory11* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory11* ConstructTraceCategory11(ATL.TraceCategory11* @this, char* pszCategoryName)
     {
         return @this;
     }
 
-    internal static unsafe ATL.TypeInfoCategory12* CategoryRegistrar12(ATL.TypeInfoCategory12* @this, char* pszCategoryName)
+    internal static unsafe ATL.TraceCategory12* ConstructTraceCategory12(ATL.TraceCategory12* @this, char* pszCategoryName)
     {
         return @this;
     }

@@ -1,35 +1,35 @@
 internal partial class Module1 {
-    internal static unsafe ATL.pt* ReturnPt(ATL.pt* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory13* ConstructTraceCategory13(ATL.TraceCategory13* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.pv* ReturnPv(ATL.pv* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory14* ConstructTraceCategory14(ATL.TraceCategory14* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.px* ReturnPx(ATL.px* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory15* ConstructTraceCategory15(ATL.TraceCategory15* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.pz* ReturnPz(ATL.pz* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory16* ConstructTraceCategory16(ATL.TraceCategory16* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qb* ReturnQb(ATL.qb* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory17* ConstructTraceCategory17(ATL.TraceCategory17* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qd* ReturnQd(ATL.qd* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory18* ConstructTraceCategory18(ATL.TraceCategory18* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qf* ReturnQf(ATL.qf* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory19* ConstructTraceCategory19(ATL.TraceCategory19* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qh* ReturnQh(ATL.qh* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory20* ConstructTraceCategory20(ATL.TraceCategory20* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qj* ReturnQj(ATL.qj* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory21* ConstructTraceCategory21(ATL.TraceCategory21* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.ql* ReturnQl(ATL.ql* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory22* ConstructTraceCategory22(ATL.TraceCategory22* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qn* ReturnQn(ATL.qn* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory23* ConstructTraceCategory23(ATL.TraceCategory23* h, char* pszCategoryName) {
         return h;
     }
     internal static unsafe int MultiplyUInt64Checked(ulong* ptResult, ulong tLeft, ulong tRight) {
