@@ -78,10 +78,10 @@ internal partial class Module1 {
         return _Where;
     }
     internal static unsafe void DestroyFf(IxroVo.ff* h) {
-        dzk((std.aaz*)h);
+        dzk((std.ObjVector*)h);
     }
     internal static unsafe IxroVo.ff* AssignFf(IxroVo.ff* h, IxroVo.ff* A_0) {
-        dyh((std.aaz*)h, (std.aaz*)A_0);
+        dyh((std.ObjVector*)h, (std.ObjVector*)A_0);
         return h;
     }
     internal static unsafe IxroVo.bq* AssignBq(IxroVo.bq* h, IxroVo.bq* A_0) {
@@ -99,7 +99,7 @@ internal partial class Module1 {
         eba((std.abc*)h, (std.abi*)h);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualAav(std.aav* h, std.aav* _Right) {
+    internal static unsafe bool IsNotEqualAav(std.aav* h, std.aav* _Right) {
         return *(long*)h != *(long*)_Right;
     }
     internal static unsafe std.aav* IncrementAav(std.aav* h) {
@@ -110,7 +110,7 @@ internal partial class Module1 {
         return (std.aaw*)(*(byte**)h + 32);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualAax(std.aax* h, std.aax* _Right) {
+    internal static unsafe bool IsNotEqualAax(std.aax* h, std.aax* _Right) {
         return *(long*)h != *(long*)_Right;
     }
     internal static unsafe std.aax* IncrementAax(std.aax* h) {
@@ -121,24 +121,24 @@ internal partial class Module1 {
         return (std.ee*)(*(byte**)h + 32);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualAay(std.aay* h, std.aay* _Right) {
+    internal static unsafe bool IsObjIteratorNotEqual(std.ObjIterator* h, std.ObjIterator* _Right) {
         return *(long*)h != *(long*)_Right;
     }
-    internal static unsafe std.aay* AdvanceAay(std.aay* h) {
+    internal static unsafe std.ObjIterator* AdvanceObjIterator(std.ObjIterator* h) {
         *(long*)h = *(long*)h + 24L;
         return h;
     }
-    internal static unsafe IxroVo.Obj* GetAayObject(std.aay* h) {
+    internal static unsafe IxroVo.Obj* GetObjIteratorTarget(std.ObjIterator* h) {
         return *(IxroVo.Obj**)h;
     }
-    internal static unsafe std.aay* CopyAazToAay(std.aaz* h, std.aay* m) {
+    internal static unsafe std.ObjIterator* CopyObjVectorToIterator(std.ObjVector* h, std.ObjIterator* m) {
         *(long*)m = *(long*)h;
         return m;
     }
-    internal static unsafe void SetAazValue(std.aaz* h, IxroVo.Obj* _Val) {
+    internal static unsafe void SetObjVectorValue(std.ObjVector* h, IxroVo.Obj* _Val) {
         eas(h, _Val);
     }
-    internal static unsafe void DestroyAaz(std.aaz* h) {
+    internal static unsafe void DestroyObjVector(std.ObjVector* h) {
         dzk(h);
     }
     internal static unsafe std.aau* AssignAau(std.aau* h, std.aau* _Right) {
@@ -179,7 +179,7 @@ internal partial class Module1 {
         return _Val;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsSameAav(std.aav* h, std.aav* _Right) {
+    internal static unsafe bool IsEqualAav(std.aav* h, std.aav* _Right) {
         return *(long*)h == *(long*)_Right;
     }
     internal static unsafe std.aaw* GetAavEndPointer(std.aav* h) {
@@ -190,7 +190,7 @@ internal partial class Module1 {
         return h;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsSameAax(std.aax* h, std.aax* _Right) {
+    internal static unsafe bool IsEqualAax(std.aax* h, std.aax* _Right) {
         return *(long*)h == *(long*)_Right;
     }
     internal static unsafe std.ee* GetAaxEndPointer(std.aax* h) {
@@ -201,15 +201,15 @@ internal partial class Module1 {
         return h;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsSameAay(std.aay* h, std.aay* _Right) {
+    internal static unsafe bool IsObjIteratorEqual(std.ObjIterator* h, std.ObjIterator* _Right) {
         return *(long*)h == *(long*)_Right;
     }
-    internal static unsafe std.aay* InitAayFromObject(std.aay* h, IxroVo.Obj* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.ObjIterator* InitObjIterator(std.ObjIterator* h, IxroVo.Obj* _Parg, std._Container_base0* _Pvector) {
         *(IxroVo.Obj**)h = _Parg;
         return h;
     }
-    internal static unsafe std.abh* CastAazToAbh(std.aaz* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastObjVectorToAllocator(std.ObjVector* h) {
+        return (std.ObjAllocator*)h;
     }
     internal static unsafe void DestroyAbcNode(std.abc* h, std.abb* _Ptr) {
     }
@@ -230,10 +230,10 @@ internal partial class Module1 {
     }
     internal static unsafe void DestroyBxty(std.dd._Bxty* h) {
     }
-    internal static unsafe void AssignAay(std.aay* h, std.aay* _Right) {
+    internal static unsafe void AssignObjIterator(std.ObjIterator* h, std.ObjIterator* _Right) {
     }
-    internal static unsafe std.abh* CastAbkToAbh(std.abk* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastAbkToObjAllocator(std.abk* h) {
+        return (std.ObjAllocator*)h;
     }
     internal static unsafe std.abi* CastAblToAbi(std.abl* h) {
         return (std.abi*)h;
@@ -272,7 +272,7 @@ internal partial class Module1 {
     internal static unsafe std.abn* ReturnAbn(std.abn* _Val) {
         return _Val;
     }
-    internal static unsafe std.abh* ReturnAbh(std.abh* _Arg) {
+    internal static unsafe std.ObjAllocator* ReturnObjAllocator(std.ObjAllocator* _Arg) {
         return _Arg;
     }
     internal static unsafe IxroVo.Obj* ExchangeObjPointer(IxroVo.Obj** _Val, void** _New_val) {
@@ -327,10 +327,10 @@ internal partial class Module1 {
         return _Val;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abh* AssignAbh(std.abh* h, std.abh* A_0) {
+    internal static unsafe std.ObjAllocator* AssignObjAllocator(std.ObjAllocator* h, std.ObjAllocator* A_0) {
         return h;
     }
-    internal static unsafe std.abh* ReturnAbhSelf(std.abh* h) {
+    internal static unsafe std.ObjAllocator* ReturnObjAllocatorSelf(std.ObjAllocator* h) {
         return h;
     }
     internal static unsafe std.abb* AllocateAbbNodes(std.abi* h, ulong _Count) {
@@ -397,13 +397,13 @@ internal partial class Module1 {
     internal static unsafe IxroVo.Obj* ReturnObj(IxroVo.Obj* _Ptr) {
         return _Ptr;
     }
-    internal static unsafe void DeallocateObj(std.abh* __unnamed000, IxroVo.Obj* _Ptr) {
+    internal static unsafe void DeallocateObj(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr) {
         DestroyObj(_Ptr);
     }
     internal static unsafe IxroVo.Obj* ReturnObjAlt(IxroVo.Obj* _Arg) {
         return _Arg;
     }
-    internal static unsafe std.abh* ReturnAbhAlt(std.abh* _Arg) {
+    internal static unsafe std.ObjAllocator* ReturnObjAllocatorAlt(std.ObjAllocator* _Arg) {
         return _Arg;
     }
     internal static unsafe IxroVo.Obj** ReturnObjPtrPtr(IxroVo.Obj** _Arg) {
@@ -506,9 +506,9 @@ internal partial class Module1 {
         }
         return (void*)h;
     }
-    internal static unsafe void DestroyAazRange(std.aaz* h, IxroVo.Obj* A_0, IxroVo.Obj* A_1) {
+    internal static unsafe void DestroyObjVectorRange(std.ObjVector* h, IxroVo.Obj* A_0, IxroVo.Obj* A_1) {
     }
-    internal static unsafe ulong MaxSizeAaz(std.aaz* h) {
+    internal static unsafe ulong MaxSizeObjVector(std.ObjVector* h) {
         return 768614336404564650ul;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -522,19 +522,19 @@ internal partial class Module1 {
     internal static unsafe bool IsLessBn(std.dh* h, std.bn* _Left, std.bn* _Right) {
         return egv(_Left, _Right) < 0;
     }
-    internal static unsafe std.abh* CastAazToAbhAlt(std.aaz* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastObjVectorToAllocatorAlt(std.ObjVector* h) {
+        return (std.ObjAllocator*)h;
     }
-    internal static unsafe ulong MaxSizeAbh(std.abh* A_0) {
+    internal static unsafe ulong MaxSizeObjAllocator(std.ObjAllocator* A_0) {
         return 768614336404564650ul;
     }
-    internal static unsafe std.abh* CastAbkToAbhAlt(std.abk* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastAbkToObjAllocatorAlt(std.abk* h) {
+        return (std.ObjAllocator*)h;
     }
-    internal static unsafe void ConstructObj(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
+    internal static unsafe void ConstructObj(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
         ConstructObj(_Ptr, h);
     }
-    internal static unsafe IxroVo.Obj* AllocateObjs(std.abh* _Al, ulong* _Count) {
+    internal static unsafe IxroVo.Obj* AllocateObjs(std.ObjAllocator* _Al, ulong* _Count) {
         return AllocateObjArray(_Al, *_Count);
     }
     internal static unsafe IxroVo.Obj* DereferenceObj(IxroVo.Obj** _It) {
@@ -591,7 +591,7 @@ internal partial class Module1 {
     internal static unsafe std.abb** ReturnAbbPtrValue(std.abb** _Val) {
         return _Val;
     }
-    internal static unsafe IxroVo.Obj* AllocateObjArray(std.abh* h, ulong _Count) {
+    internal static unsafe IxroVo.Obj* AllocateObjArray(std.ObjAllocator* h, ulong _Count) {
         if (_Count > 768614336404564650ul) {
             dbu();
         }
@@ -652,13 +652,13 @@ internal partial class Module1 {
     internal static unsafe IxroVo.Obj* ReturnObjThird(IxroVo.Obj* _Arg) {
         return _Arg;
     }
-    internal static unsafe void ConstructObjAlt(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
+    internal static unsafe void ConstructObjAlt(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
         ConstructObj(_Ptr, h);
     }
     internal static unsafe IxroVo.Obj* ReturnObjFourth(IxroVo.Obj* _Arg) {
         return _Arg;
     }
-    internal static unsafe void ConstructObjAlt2(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
+    internal static unsafe void ConstructObjAlt2(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
         ConstructObj(_Ptr, h);
     }
     internal static unsafe std.acf* InitAcfObject(std.acf* h, IxroVo.Obj* _Arg) {
