@@ -70,13 +70,13 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ConferenceHostReturnCallManaged GetConferenceHostReturnCall(NativeThunkThree* @this)
+    internal static unsafe ConferenceHostReturnCallManaged GetConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (ConferenceHostReturnCallManaged)handle.Target;
     }
 
-    internal static unsafe NativeThunkThree* AssignConferenceHostReturnCall(NativeThunkThree* @this, NativeThunkThree* r)
+    internal static unsafe ConferenceHostReturnCallHandle* AssignConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this, ConferenceHostReturnCallHandle* r)
     {
         var target = ReadConferenceHostReturnCall(r);
         var handle = (GCHandle)new IntPtr(*(long*)@this);
@@ -86,7 +86,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkThree* SetConferenceHostReturnCall(NativeThunkThree* @this, ConferenceHostReturnCallManaged t)
+    internal static unsafe ConferenceHostReturnCallHandle* SetConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this, ConferenceHostReturnCallManaged t)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Target = t;
@@ -95,7 +95,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeConferenceHostReturnCall(NativeThunkThree* @this)
+    internal static unsafe void FreeConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Free();
@@ -103,14 +103,14 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe NativeThunkThree* DuplicateConferenceHostReturnCall(NativeThunkThree* @this, NativeThunkThree* r)
+    internal static unsafe ConferenceHostReturnCallHandle* DuplicateConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this, ConferenceHostReturnCallHandle* r)
     {
         var handle = (GCHandle)new IntPtr(*(long*)r);
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
         return @this;
     }
 
-    internal static unsafe NativeThunkThree* AllocConferenceHostReturnCall(NativeThunkThree* @this, ConferenceHostReturnCallManaged t)
+    internal static unsafe ConferenceHostReturnCallHandle* AllocConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this, ConferenceHostReturnCallManaged t)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
         return @this;
@@ -118,27 +118,27 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkThree* AllocNullConferenceHostReturnCall(NativeThunkThree* @this)
+    internal static unsafe ConferenceHostReturnCallHandle* AllocNullConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return @this;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMConferenceObserverManaged GetConferenceObserver(NativeThunkTwo* @this)
+    internal static unsafe PMConferenceObserverManaged GetConferenceObserver(ConferenceObserverHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMConferenceObserverManaged)handle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMConferenceObserverManaged ReadConferenceObserver(NativeThunkTwo* @this)
+    internal static unsafe PMConferenceObserverManaged ReadConferenceObserver(ConferenceObserverHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMConferenceObserverManaged)handle.Target;
     }
 
-    internal static unsafe NativeThunkTwo* AssignConferenceObserver(NativeThunkTwo* @this, NativeThunkTwo* r)
+    internal static unsafe ConferenceObserverHandle* AssignConferenceObserver(ConferenceObserverHandle* @this, ConferenceObserverHandle* r)
     {
         var target = ReadConferenceObserver(r);
         var handle = (GCHandle)new IntPtr(*(long*)@this);
@@ -148,7 +148,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkTwo* SetConferenceObserver(NativeThunkTwo* @this, PMConferenceObserverManaged t)
+    internal static unsafe ConferenceObserverHandle* SetConferenceObserver(ConferenceObserverHandle* @this, PMConferenceObserverManaged t)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Target = t;
@@ -157,7 +157,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeConferenceObserver(NativeThunkTwo* @this)
+    internal static unsafe void FreeConferenceObserver(ConferenceObserverHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Free();
@@ -165,14 +165,14 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe NativeThunkTwo* DuplicateConferenceObserver(NativeThunkTwo* @this, NativeThunkTwo* r)
+    internal static unsafe ConferenceObserverHandle* DuplicateConferenceObserver(ConferenceObserverHandle* @this, ConferenceObserverHandle* r)
     {
         var handle = (GCHandle)new IntPtr(*(long*)r);
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
         return @this;
     }
 
-    internal static unsafe NativeThunkTwo* AllocConferenceObserver(NativeThunkTwo* @this, PMConferenceObserverManaged t)
+    internal static unsafe ConferenceObserverHandle* AllocConferenceObserver(ConferenceObserverHandle* @this, PMConferenceObserverManaged t)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
         return @this;
@@ -180,20 +180,20 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkTwo* AllocNullConferenceObserver(NativeThunkTwo* @this)
+    internal static unsafe ConferenceObserverHandle* AllocNullConferenceObserver(ConferenceObserverHandle* @this)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return @this;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMPBCGUIDelegateManaged GetGuiDelegate(NativeThunkOne* @this)
+    internal static unsafe PMPBCGUIDelegateManaged GetGuiDelegate(GuiDelegateHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMPBCGUIDelegateManaged)handle.Target;
     }
 
-    internal static unsafe NativeThunkOne* AssignGuiDelegate(NativeThunkOne* @this, NativeThunkOne* r)
+    internal static unsafe GuiDelegateHandle* AssignGuiDelegate(GuiDelegateHandle* @this, GuiDelegateHandle* r)
     {
         var target = ReadGuiDelegate(r);
         var handle = (GCHandle)new IntPtr(*(long*)@this);
@@ -203,7 +203,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkOne* SetGuiDelegate(NativeThunkOne* @this, PMPBCGUIDelegateManaged t)
+    internal static unsafe GuiDelegateHandle* SetGuiDelegate(GuiDelegateHandle* @this, PMPBCGUIDelegateManaged t)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Target = t;
@@ -212,7 +212,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeGuiDelegate(NativeThunkOne* @this)
+    internal static unsafe void FreeGuiDelegate(GuiDelegateHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Free();
@@ -220,14 +220,14 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe NativeThunkOne* DuplicateGuiDelegate(NativeThunkOne* @this, NativeThunkOne* r)
+    internal static unsafe GuiDelegateHandle* DuplicateGuiDelegate(GuiDelegateHandle* @this, GuiDelegateHandle* r)
     {
         var handle = (GCHandle)new IntPtr(*(long*)r);
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
         return @this;
     }
 
-    internal static unsafe NativeThunkOne* AllocGuiDelegate(NativeThunkOne* @this, PMPBCGUIDelegateManaged t)
+    internal static unsafe GuiDelegateHandle* AllocGuiDelegate(GuiDelegateHandle* @this, PMPBCGUIDelegateManaged t)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
         return @this;
@@ -235,21 +235,21 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkOne* AllocNullGuiDelegate(NativeThunkOne* @this)
+    internal static unsafe GuiDelegateHandle* AllocNullGuiDelegate(GuiDelegateHandle* @this)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return @this;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ConferenceHostReturnCallManaged ReadConferenceHostReturnCall(NativeThunkThree* @this)
+    internal static unsafe ConferenceHostReturnCallManaged ReadConferenceHostReturnCall(ConferenceHostReturnCallHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (ConferenceHostReturnCallManaged)handle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMPBCGUIDelegateManaged ReadGuiDelegate(NativeThunkOne* @this)
+    internal static unsafe PMPBCGUIDelegateManaged ReadGuiDelegate(GuiDelegateHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMPBCGUIDelegateManaged)handle.Target;
@@ -304,13 +304,13 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMGUIDisplayViewControllerManaged GetGuiDisplayViewController(NativeThunkSix* @this)
+    internal static unsafe PMGUIDisplayViewControllerManaged GetGuiDisplayViewController(GuiDisplayViewControllerHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMGUIDisplayViewControllerManaged)handle.Target;
     }
 
-    internal static unsafe NativeThunkSix* AssignGuiDisplayViewController(NativeThunkSix* @this, NativeThunkSix* r)
+    internal static unsafe GuiDisplayViewControllerHandle* AssignGuiDisplayViewController(GuiDisplayViewControllerHandle* @this, GuiDisplayViewControllerHandle* r)
     {
         var target = ReadGuiDisplayViewController(r);
         var handle = (GCHandle)new IntPtr(*(long*)@this);
@@ -320,7 +320,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeGuiDisplayViewController(NativeThunkSix* @this)
+    internal static unsafe void FreeGuiDisplayViewController(GuiDisplayViewControllerHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Free();
@@ -328,14 +328,14 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe NativeThunkSix* DuplicateGuiDisplayViewController(NativeThunkSix* @this, NativeThunkSix* r)
+    internal static unsafe GuiDisplayViewControllerHandle* DuplicateGuiDisplayViewController(GuiDisplayViewControllerHandle* @this, GuiDisplayViewControllerHandle* r)
     {
         var handle = (GCHandle)new IntPtr(*(long*)r);
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
         return @this;
     }
 
-    internal static unsafe NativeThunkSix* AllocGuiDisplayViewController(NativeThunkSix* @this, PMGUIDisplayViewControllerManaged t)
+    internal static unsafe GuiDisplayViewControllerHandle* AllocGuiDisplayViewController(GuiDisplayViewControllerHandle* @this, PMGUIDisplayViewControllerManaged t)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
         return @this;
@@ -343,14 +343,14 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkSix* AllocNullGuiDisplayViewController(NativeThunkSix* @this)
+    internal static unsafe GuiDisplayViewControllerHandle* AllocNullGuiDisplayViewController(GuiDisplayViewControllerHandle* @this)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return @this;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMGUIDisplayViewControllerManaged ReadGuiDisplayViewController(NativeThunkSix* @this)
+    internal static unsafe PMGUIDisplayViewControllerManaged ReadGuiDisplayViewController(GuiDisplayViewControllerHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMGUIDisplayViewControllerManaged)handle.Target;
@@ -366,13 +366,13 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMJobDelegateManaged GetJobDelegate(NativeThunkSeven* @this)
+    internal static unsafe PMJobDelegateManaged GetJobDelegate(JobDelegateHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMJobDelegateManaged)handle.Target;
     }
 
-    internal static unsafe NativeThunkSeven* AssignJobDelegate(NativeThunkSeven* @this, NativeThunkSeven* r)
+    internal static unsafe JobDelegateHandle* AssignJobDelegate(JobDelegateHandle* @this, JobDelegateHandle* r)
     {
         var target = ReadJobDelegate(r);
         var handle = (GCHandle)new IntPtr(*(long*)@this);
@@ -382,7 +382,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeJobDelegate(NativeThunkSeven* @this)
+    internal static unsafe void FreeJobDelegate(JobDelegateHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Free();
@@ -390,14 +390,14 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe NativeThunkSeven* DuplicateJobDelegate(NativeThunkSeven* @this, NativeThunkSeven* r)
+    internal static unsafe JobDelegateHandle* DuplicateJobDelegate(JobDelegateHandle* @this, JobDelegateHandle* r)
     {
         var handle = (GCHandle)new IntPtr(*(long*)r);
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
         return @this;
     }
 
-    internal static unsafe NativeThunkSeven* AllocJobDelegate(NativeThunkSeven* @this, PMJobDelegateManaged t)
+    internal static unsafe JobDelegateHandle* AllocJobDelegate(JobDelegateHandle* @this, PMJobDelegateManaged t)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
         return @this;
@@ -405,14 +405,14 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkSeven* AllocNullJobDelegate(NativeThunkSeven* @this)
+    internal static unsafe JobDelegateHandle* AllocNullJobDelegate(JobDelegateHandle* @this)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return @this;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PMJobDelegateManaged ReadJobDelegate(NativeThunkSeven* @this)
+    internal static unsafe PMJobDelegateManaged ReadJobDelegate(JobDelegateHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PMJobDelegateManaged)handle.Target;
@@ -433,13 +433,13 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PBCReturnCallManaged GetPbcReturnCall(NativeThunkFour* @this)
+    internal static unsafe PBCReturnCallManaged GetPbcReturnCall(PbcReturnCallHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PBCReturnCallManaged)handle.Target;
     }
 
-    internal static unsafe NativeThunkFour* AssignPbcReturnCall(NativeThunkFour* @this, NativeThunkFour* r)
+    internal static unsafe PbcReturnCallHandle* AssignPbcReturnCall(PbcReturnCallHandle* @this, PbcReturnCallHandle* r)
     {
         var target = ReadPbcReturnCall(r);
         var handle = (GCHandle)new IntPtr(*(long*)@this);
@@ -449,7 +449,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkFour* SetPbcReturnCall(NativeThunkFour* @this, PBCReturnCallManaged t)
+    internal static unsafe PbcReturnCallHandle* SetPbcReturnCall(PbcReturnCallHandle* @this, PBCReturnCallManaged t)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Target = t;
@@ -458,7 +458,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreePbcReturnCall(NativeThunkFour* @this)
+    internal static unsafe void FreePbcReturnCall(PbcReturnCallHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         handle.Free();
@@ -466,14 +466,14 @@ internal partial class Module1
     }
 
     [SpecialName]
-    internal static unsafe NativeThunkFour* DuplicatePbcReturnCall(NativeThunkFour* @this, NativeThunkFour* r)
+    internal static unsafe PbcReturnCallHandle* DuplicatePbcReturnCall(PbcReturnCallHandle* @this, PbcReturnCallHandle* r)
     {
         var handle = (GCHandle)new IntPtr(*(long*)r);
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target)).ToInt64();
         return @this;
     }
 
-    internal static unsafe NativeThunkFour* AllocPbcReturnCall(NativeThunkFour* @this, PBCReturnCallManaged t)
+    internal static unsafe PbcReturnCallHandle* AllocPbcReturnCall(PbcReturnCallHandle* @this, PBCReturnCallManaged t)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(t)).ToInt64();
         return @this;
@@ -481,14 +481,14 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe NativeThunkFour* AllocNullPbcReturnCall(NativeThunkFour* @this)
+    internal static unsafe PbcReturnCallHandle* AllocNullPbcReturnCall(PbcReturnCallHandle* @this)
     {
         *(long*)@this = GCHandle.ToIntPtr(GCHandle.Alloc(null)).ToInt64();
         return @this;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe PBCReturnCallManaged ReadPbcReturnCall(NativeThunkFour* @this)
+    internal static unsafe PBCReturnCallManaged ReadPbcReturnCall(PbcReturnCallHandle* @this)
     {
         var handle = (GCHandle)new IntPtr(*(long*)@this);
         return (PBCReturnCallManaged)handle.Target;
