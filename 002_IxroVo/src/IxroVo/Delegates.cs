@@ -11,8 +11,8 @@ namespace IxroVo
 	public delegate void TaskStateHandler(Dictionary<string, object> p);
 	public delegate void PropertyEventHandler(object oldValue, object newValue);
 	public delegate void NSIWReturnHandler(Dictionary<string, object> InData, Dictionary<string, object> OutData);
-	public delegate void OnExecuteHandler(string OperatinoName, Dictionary<string, object> InData, Dictionary<string, object> OutData);
-	public delegate void OnReturnHandler(string OperatinoName, Dictionary<string, object> InData);
+	public delegate void OnExecuteHandler(string OperationName, Dictionary<string, object> InData, Dictionary<string, object> OutData);
+	public delegate void OnReturnHandler(string OperationName, Dictionary<string, object> InData);
 	public delegate void ExecRequestHandler(OperationManaged Operation, [MarshalAs(UnmanagedType.U1)] bool bWait);
 	// A playback controller's answers: to a command, a peer command or a job, and a command the peer sends.
 	public delegate void PBCReturnHandler(Dictionary<string, object> InData, Dictionary<string, object> OutData);

@@ -706,13 +706,13 @@ namespace IxroVo
 		/// key, the last one wins.
 		/// </summary>
 		[SpecialName]
-		public void raise_ListenerEvent(string OperatinoName, Dictionary<string, object> InData, Dictionary<string, object> OutData)
+		public void raise_ListenerEvent(string OperationName, Dictionary<string, object> InData, Dictionary<string, object> OutData)
 		{
 			OnExecuteHandler h = OnListenerEvent;
 
 			if (!(h == null))
 				h(
-					OperatinoName,
+					OperationName,
 					InData,
 					OutData);
 
@@ -791,13 +791,13 @@ namespace IxroVo
 
 
 		[SpecialName]
-		public void raise_ListenerEvent(string OperatinoName, Dictionary<string, object> InData)
+		public void raise_ListenerEvent(string OperationName, Dictionary<string, object> InData)
 		{
 			OnReturnHandler h = OnListenerEvent;
 
 			if (!(h == null))
 				h(
-					OperatinoName,
+					OperationName,
 					InData);
 
 			GC.KeepAlive(
