@@ -557,8 +557,7 @@ internal partial class Module1
     internal static unsafe int DisposeCriticalSection(ATL.CComCriticalSection* @this)
     {
         DeleteCriticalSection((_RTL_CRITICAL_SECTION*)@this);
-        int num = 0;
-        return num;
+        return 0;
     }
 
     internal static unsafe char* CopyBstrString(ATL.CComBSTR* @this)
@@ -579,8 +578,7 @@ internal partial class Module1
 
     internal static unsafe int CopyVariant(ATL.CComVariant* @this, tagVARIANT* pSrc)
     {
-        var hr = VariantCopy((tagVARIANT*)@this, pSrc);
-        return hr;
+        return VariantCopy((tagVARIANT*)@this, pSrc);
     }
 
     internal static unsafe void SetStringManager(ATL.CNilStringData* @this, ATL.IAtlStringMgr* pMgr)
@@ -602,8 +600,7 @@ internal partial class Module1
 
     internal static unsafe CObject* ObjectSelf(CObject* @this)
     {
-        var retval = @this;
-        return retval;
+        return @this;
     }
 
     internal static unsafe void ResetObject(CObject* @this)

@@ -695,7 +695,7 @@ internal partial class Module1 {
     internal static unsafe ExtendedDisplayControllerHandle* SetExtendedDisplayController(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Target = (object)t;
+        n.Target = t;
         return h;
     }
     [System.Security.SecurityCritical]
@@ -716,7 +716,7 @@ internal partial class Module1 {
         return h;
     }
     internal static unsafe ExtendedDisplayControllerHandle* AllocExtendedDisplayHandle(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
         *(void**)h = m.ToPointer();
         return h;
     }
@@ -739,7 +739,7 @@ internal partial class Module1 {
     internal static unsafe NotificationManagerHandle* SetNotificationManager(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
         System.IntPtr m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Target = (object)t;
+        n.Target = t;
         return h;
     }
     [System.Diagnostics.DebuggerStepThrough]
@@ -760,7 +760,7 @@ internal partial class Module1 {
         return h;
     }
     internal static unsafe NotificationManagerHandle* AllocNotificationManagerHandle(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
         *(void**)h = m.ToPointer();
         return h;
     }
@@ -775,7 +775,7 @@ internal partial class Module1 {
         IxroVo.NotificationManaged n = GetNotification(r);
         m = new System.IntPtr(*(long*)h);
         System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        o.Target = (object)n;
+        o.Target = n;
         return h;
     }
     [System.Security.SecurityCritical]
@@ -796,7 +796,7 @@ internal partial class Module1 {
         return h;
     }
     internal static unsafe NotificationHandle* AllocNotificationHandle(NotificationHandle* h, IxroVo.NotificationManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
+        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
         *(void**)h = m.ToPointer();
         return h;
     }
