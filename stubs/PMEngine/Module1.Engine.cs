@@ -25,11 +25,11 @@ internal unsafe partial class Module1
 		s_VirtualUVCDeviceController, s_VirtualUVCServiceBroker, s_TaskObserver;
 
 	// Deleting a player also frees the managers it made (Module1.Player.cs).
-	internal static void delete(void* p0, ulong p1)
+	internal static void delete(void* p, ulong size)
 	{
-		if (s_Players.TryRemove((nint)p0, out Player player))
+		if (s_Players.TryRemove((nint)p, out Player player))
 			FreePlayer(player);
-		NativeMemory.Free(p0);
+		NativeMemory.Free(p);
 	}
 	#endregion
 

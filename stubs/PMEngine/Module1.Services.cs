@@ -65,12 +65,12 @@ internal unsafe partial class Module1
 	static readonly object s_LogLock = new();
 
 	// A log file that cannot be written is skipped: logging never stops the caller.
-	internal static void OutputLogMessage(int p0, sbyte* p1)
+	internal static void OutputLogMessage(int level, sbyte* message)
 	{
 		string file = s_LogFile;
 		if (file == null)
 			return;
-		string line = p0 + " " + Marshal.PtrToStringUTF8((IntPtr)p1) + Environment.NewLine;
+		string line = level + " " + Marshal.PtrToStringUTF8((IntPtr)message) + Environment.NewLine;
 		lock (s_LogLock)
 		{
 			try
