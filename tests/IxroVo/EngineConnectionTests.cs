@@ -32,7 +32,7 @@ public sealed class ReceiversFile : IDisposable
 // Login and disconnect through PMPlayerManaged as NSSServer.Login and NSSServer call them
 // (NSSServer itself opens WPF windows when it is created, so it can't be made here).
 [Collection("PMEngine")]
-public class EngineJobTests
+public class EngineConnectionTests
 {
     static PMPlayerManaged NewPlayer()
     {
