@@ -339,7 +339,7 @@ internal partial class Module1 {
         }
         ulong bytes = _Count * 80ul;
         if (bytes >= 4096ul) {
-            return (std.abb*)dfk(bytes);
+            return (std.abb*)_Allocate_manually_vector_aligned(bytes);
         }
         if (bytes != 0ul) {
             return (std.abb*)@new(bytes);
@@ -597,7 +597,7 @@ internal partial class Module1 {
         }
         ulong bytes = _Count * 24ul;
         if (bytes >= 4096ul) {
-            return (IxroVo.Obj*)dfk(bytes);
+            return (IxroVo.Obj*)_Allocate_manually_vector_aligned(bytes);
         }
         if (bytes != 0ul) {
             return (IxroVo.Obj*)@new(bytes);
@@ -610,7 +610,7 @@ internal partial class Module1 {
         }
         ulong bytes = _Count * 2ul;
         if (bytes >= 4096ul) {
-            return (char*)dfk(bytes);
+            return (char*)_Allocate_manually_vector_aligned(bytes);
         }
         if (bytes != 0ul) {
             return (char*)@new(bytes);
