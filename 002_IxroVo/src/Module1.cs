@@ -15,10 +15,10 @@ internal partial class Module1
     internal static int PendingCount;
 
     [FixedAddressValueType]
-    internal static b.Progress PrimaryProgress;
+    internal static CrtImplementationDetails.Progress PrimaryProgress;
 
     [FixedAddressValueType]
-    internal static b.Progress SecondaryProgress;
+    internal static CrtImplementationDetails.Progress SecondaryProgress;
 
     [FixedAddressValueType]
     internal static int ActiveCount;
@@ -27,10 +27,10 @@ internal partial class Module1
     internal static bool IsActive;
 
     [FixedAddressValueType]
-    internal static b.Progress TertiaryProgress;
+    internal static CrtImplementationDetails.Progress TertiaryProgress;
 
     [FixedAddressValueType]
-    internal static b.Progress QuaternaryProgress;
+    internal static CrtImplementationDetails.Progress QuaternaryProgress;
 
     [FixedAddressValueType]
     internal unsafe static delegate*<void>* __onexitend_app_domain;
