@@ -686,38 +686,31 @@ internal partial class Module1 {
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe IxroVo.ExtendedDisplayControllerManaged GetExtendedDisplayController(ExtendedDisplayControllerHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        return (IxroVo.ExtendedDisplayControllerManaged)n.Target;
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        return (IxroVo.ExtendedDisplayControllerManaged)handle.Target;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe ExtendedDisplayControllerHandle* SetExtendedDisplayController(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Target = t;
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Target = t;
         return h;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void ReleaseExtendedDisplayHandle(ExtendedDisplayControllerHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Free();
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe ExtendedDisplayControllerHandle* CopyExtendedDisplayHandle(ExtendedDisplayControllerHandle* h, ExtendedDisplayControllerHandle* r) {
-        System.IntPtr m = new System.IntPtr(*(long*)r);
-        System.IntPtr n;
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        n = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o.Target);
-        *(void**)h = n.ToPointer();
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)r);
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(handle.Target)).ToPointer();
         return h;
     }
     internal static unsafe ExtendedDisplayControllerHandle* AllocExtendedDisplayHandle(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(void**)h = m.ToPointer();
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t)).ToPointer();
         return h;
     }
     internal static unsafe std.di* ReturnDiPair(std.di* h, std.di* _Al) {
@@ -730,74 +723,59 @@ internal partial class Module1 {
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe IxroVo.NotificationManagerManaged GetNotificationManager(NotificationManagerHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        return (IxroVo.NotificationManagerManaged)n.Target;
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        return (IxroVo.NotificationManagerManaged)handle.Target;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal static unsafe NotificationManagerHandle* SetNotificationManager(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Target = t;
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Target = t;
         return h;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
     internal static unsafe void ReleaseNotificationManagerHandle(NotificationManagerHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Free();
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe NotificationManagerHandle* CopyNotificationManagerHandle(NotificationManagerHandle* h, NotificationManagerHandle* r) {
-        System.IntPtr m = new System.IntPtr(*(long*)r);
-        System.IntPtr n;
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        n = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o.Target);
-        *(void**)h = n.ToPointer();
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)r);
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(handle.Target)).ToPointer();
         return h;
     }
     internal static unsafe NotificationManagerHandle* AllocNotificationManagerHandle(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(void**)h = m.ToPointer();
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t)).ToPointer();
         return h;
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe IxroVo.NotificationManaged GetNotification(NotificationHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        return (IxroVo.NotificationManaged)n.Target;
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        return (IxroVo.NotificationManaged)handle.Target;
     }
     internal static unsafe NotificationHandle* AssignNotificationHandle(NotificationHandle* h, NotificationHandle* r) {
-        System.IntPtr m;
-        IxroVo.NotificationManaged n = GetNotification(r);
-        m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        o.Target = n;
+        var target = GetNotification(r);
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Target = target;
         return h;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void ReleaseNotificationHandle(NotificationHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Free();
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
     internal static unsafe NotificationHandle* CopyNotificationHandle(NotificationHandle* h, NotificationHandle* r) {
-        System.IntPtr m = new System.IntPtr(*(long*)r);
-        System.IntPtr n;
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        n = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o.Target);
-        *(void**)h = n.ToPointer();
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)r);
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(handle.Target)).ToPointer();
         return h;
     }
     internal static unsafe NotificationHandle* AllocNotificationHandle(NotificationHandle* h, IxroVo.NotificationManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t);
-        *(void**)h = m.ToPointer();
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t)).ToPointer();
         return h;
     }
 }
