@@ -25,11 +25,11 @@ internal unsafe partial class Module1
 		s_VirtualUVCDeviceController, s_VirtualUVCServiceBroker, s_TaskObserver;
 
 	// Deleting a player also frees the managers it made (Module1.Player.cs).
-	internal static void delete(void* p0, ulong p1)
+	internal static void delete(void* p, ulong size)
 	{
-		if (s_Players.TryRemove((nint)p0, out Player player))
+		if (s_Players.TryRemove((nint)p, out Player player))
 			FreePlayer(player);
-		NativeMemory.Free(p0);
+		NativeMemory.Free(p);
 	}
 	#endregion
 
@@ -47,13 +47,13 @@ internal unsafe partial class Module1
 	#endregion
 
 	#region Handle release
-	// The 8-byte handle blocks of NSSConstants.cs / NotificationManager: releasing one clears it.
-	internal static void ReleaseNotificationHandle(NativeSessionHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseExecuteEvent(NativeTimerHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseReturnEvent(NativeChannelHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseExecRequest(NativeBufferHandle* handle) => *(long*)handle = 0;
-	internal static void ReleaseOperationExecutor(NativeQueueHandle* handle) => *(long*)handle = 0;
-	internal static void ezr(NativeTabBase* handle) => NativeMemory.Clear(handle, 32);
+	// The 8-byte handle blocks of NSSConstantsAndWrappers.cs: releasing one clears it.
+	internal static void ReleaseNotificationHandle(NotificationHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseExecuteEvent(ExecuteEventHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseReturnEvent(ReturnEventHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseExecRequest(ExecRequestHandle* handle) => *(long*)handle = 0;
+	internal static void ReleaseOperationExecutor(OperationExecutorHandle* handle) => *(long*)handle = 0;
+	internal static void DestroyAtlEntry(NativeTabBase* handle) => NativeMemory.Clear(handle, 32);
 	#endregion
 
 	#region RTSP pairing service

@@ -1,35 +1,35 @@
 internal partial class Module1 {
-    internal static unsafe ATL.pt* ReturnPt(ATL.pt* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory13* ConstructTraceCategory13(ATL.TraceCategory13* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.pv* ReturnPv(ATL.pv* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory14* ConstructTraceCategory14(ATL.TraceCategory14* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.px* ReturnPx(ATL.px* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory15* ConstructTraceCategory15(ATL.TraceCategory15* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.pz* ReturnPz(ATL.pz* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory16* ConstructTraceCategory16(ATL.TraceCategory16* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qb* ReturnQb(ATL.qb* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory17* ConstructTraceCategory17(ATL.TraceCategory17* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qd* ReturnQd(ATL.qd* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory18* ConstructTraceCategory18(ATL.TraceCategory18* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qf* ReturnQf(ATL.qf* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory19* ConstructTraceCategory19(ATL.TraceCategory19* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qh* ReturnQh(ATL.qh* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory20* ConstructTraceCategory20(ATL.TraceCategory20* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qj* ReturnQj(ATL.qj* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory21* ConstructTraceCategory21(ATL.TraceCategory21* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.ql* ReturnQl(ATL.ql* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory22* ConstructTraceCategory22(ATL.TraceCategory22* h, char* pszCategoryName) {
         return h;
     }
-    internal static unsafe ATL.qn* ReturnQn(ATL.qn* h, char* pszCategoryName) {
+    internal static unsafe ATL.TraceCategory23* ConstructTraceCategory23(ATL.TraceCategory23* h, char* pszCategoryName) {
         return h;
     }
     internal static unsafe int MultiplyUInt64Checked(ulong* ptResult, ulong tLeft, ulong tRight) {
@@ -69,19 +69,19 @@ internal partial class Module1 {
     internal static unsafe void ClearExportRange(IxroVo.PMPBCWin_Export** _First, IxroVo.PMPBCWin_Export** _Last, std.ot* _Al) {
     }
     internal static unsafe void ReleaseTabInfo(CMFCRestoredTabInfo* h) {
-        ezr((ATL.lk*)h);
+        DestroyAtlEntry((ATL.lk*)h);
     }
     internal static unsafe std.ot* ReturnOt(std.ot* h) {
         return h;
     }
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, g.__clr_placement_new_t __unnamed002) {
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, CompilationUnit07.__clr_placement_new_t __unnamed002) {
         return _Where;
     }
     internal static unsafe void DestroyFf(IxroVo.ff* h) {
-        dzk((std.aaz*)h);
+        dzk((std.ObjVector*)h);
     }
     internal static unsafe IxroVo.ff* AssignFf(IxroVo.ff* h, IxroVo.ff* A_0) {
-        dyh((std.aaz*)h, (std.aaz*)A_0);
+        dyh((std.ObjVector*)h, (std.ObjVector*)A_0);
         return h;
     }
     internal static unsafe IxroVo.bq* AssignBq(IxroVo.bq* h, IxroVo.bq* A_0) {
@@ -99,7 +99,7 @@ internal partial class Module1 {
         eba((std.abc*)h, (std.abi*)h);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualAav(std.aav* h, std.aav* _Right) {
+    internal static unsafe bool IsNotEqualAav(std.aav* h, std.aav* _Right) {
         return *(long*)h != *(long*)_Right;
     }
     internal static unsafe std.aav* IncrementAav(std.aav* h) {
@@ -110,7 +110,7 @@ internal partial class Module1 {
         return (std.aaw*)(*(byte**)h + 32);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualAax(std.aax* h, std.aax* _Right) {
+    internal static unsafe bool IsNotEqualAax(std.aax* h, std.aax* _Right) {
         return *(long*)h != *(long*)_Right;
     }
     internal static unsafe std.aax* IncrementAax(std.aax* h) {
@@ -121,24 +121,24 @@ internal partial class Module1 {
         return (std.ee*)(*(byte**)h + 32);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsEqualAay(std.aay* h, std.aay* _Right) {
+    internal static unsafe bool IsObjIteratorNotEqual(std.ObjIterator* h, std.ObjIterator* _Right) {
         return *(long*)h != *(long*)_Right;
     }
-    internal static unsafe std.aay* AdvanceAay(std.aay* h) {
+    internal static unsafe std.ObjIterator* AdvanceObjIterator(std.ObjIterator* h) {
         *(long*)h = *(long*)h + 24L;
         return h;
     }
-    internal static unsafe IxroVo.Obj* GetAayObject(std.aay* h) {
+    internal static unsafe IxroVo.Obj* GetObjIteratorTarget(std.ObjIterator* h) {
         return *(IxroVo.Obj**)h;
     }
-    internal static unsafe std.aay* CopyAazToAay(std.aaz* h, std.aay* m) {
+    internal static unsafe std.ObjIterator* CopyObjVectorToIterator(std.ObjVector* h, std.ObjIterator* m) {
         *(long*)m = *(long*)h;
         return m;
     }
-    internal static unsafe void SetAazValue(std.aaz* h, IxroVo.Obj* _Val) {
+    internal static unsafe void SetObjVectorValue(std.ObjVector* h, IxroVo.Obj* _Val) {
         eas(h, _Val);
     }
-    internal static unsafe void DestroyAaz(std.aaz* h) {
+    internal static unsafe void DestroyObjVector(std.ObjVector* h) {
         dzk(h);
     }
     internal static unsafe std.aau* AssignAau(std.aau* h, std.aau* _Right) {
@@ -179,7 +179,7 @@ internal partial class Module1 {
         return _Val;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsSameAav(std.aav* h, std.aav* _Right) {
+    internal static unsafe bool IsEqualAav(std.aav* h, std.aav* _Right) {
         return *(long*)h == *(long*)_Right;
     }
     internal static unsafe std.aaw* GetAavEndPointer(std.aav* h) {
@@ -190,7 +190,7 @@ internal partial class Module1 {
         return h;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsSameAax(std.aax* h, std.aax* _Right) {
+    internal static unsafe bool IsEqualAax(std.aax* h, std.aax* _Right) {
         return *(long*)h == *(long*)_Right;
     }
     internal static unsafe std.ee* GetAaxEndPointer(std.aax* h) {
@@ -201,15 +201,15 @@ internal partial class Module1 {
         return h;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsSameAay(std.aay* h, std.aay* _Right) {
+    internal static unsafe bool IsObjIteratorEqual(std.ObjIterator* h, std.ObjIterator* _Right) {
         return *(long*)h == *(long*)_Right;
     }
-    internal static unsafe std.aay* InitAayFromObject(std.aay* h, IxroVo.Obj* _Parg, std._Container_base0* _Pvector) {
+    internal static unsafe std.ObjIterator* InitObjIterator(std.ObjIterator* h, IxroVo.Obj* _Parg, std._Container_base0* _Pvector) {
         *(IxroVo.Obj**)h = _Parg;
         return h;
     }
-    internal static unsafe std.abh* CastAazToAbh(std.aaz* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastObjVectorToAllocator(std.ObjVector* h) {
+        return (std.ObjAllocator*)h;
     }
     internal static unsafe void DestroyAbcNode(std.abc* h, std.abb* _Ptr) {
     }
@@ -230,10 +230,10 @@ internal partial class Module1 {
     }
     internal static unsafe void DestroyBxty(std.dd._Bxty* h) {
     }
-    internal static unsafe void AssignAay(std.aay* h, std.aay* _Right) {
+    internal static unsafe void AssignObjIterator(std.ObjIterator* h, std.ObjIterator* _Right) {
     }
-    internal static unsafe std.abh* CastAbkToAbh(std.abk* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastAbkToObjAllocator(std.abk* h) {
+        return (std.ObjAllocator*)h;
     }
     internal static unsafe std.abi* CastAblToAbi(std.abl* h) {
         return (std.abi*)h;
@@ -272,7 +272,7 @@ internal partial class Module1 {
     internal static unsafe std.abn* ReturnAbn(std.abn* _Val) {
         return _Val;
     }
-    internal static unsafe std.abh* ReturnAbh(std.abh* _Arg) {
+    internal static unsafe std.ObjAllocator* ReturnObjAllocator(std.ObjAllocator* _Arg) {
         return _Arg;
     }
     internal static unsafe IxroVo.Obj* ExchangeObjPointer(IxroVo.Obj** _Val, void** _New_val) {
@@ -327,10 +327,10 @@ internal partial class Module1 {
         return _Val;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe std.abh* AssignAbh(std.abh* h, std.abh* A_0) {
+    internal static unsafe std.ObjAllocator* AssignObjAllocator(std.ObjAllocator* h, std.ObjAllocator* A_0) {
         return h;
     }
-    internal static unsafe std.abh* ReturnAbhSelf(std.abh* h) {
+    internal static unsafe std.ObjAllocator* ReturnObjAllocatorSelf(std.ObjAllocator* h) {
         return h;
     }
     internal static unsafe std.abb* AllocateAbbNodes(std.abi* h, ulong _Count) {
@@ -339,7 +339,7 @@ internal partial class Module1 {
         }
         ulong bytes = _Count * 80ul;
         if (bytes >= 4096ul) {
-            return (std.abb*)dfk(bytes);
+            return (std.abb*)_Allocate_manually_vector_aligned(bytes);
         }
         if (bytes != 0ul) {
             return (std.abb*)@new(bytes);
@@ -397,13 +397,13 @@ internal partial class Module1 {
     internal static unsafe IxroVo.Obj* ReturnObj(IxroVo.Obj* _Ptr) {
         return _Ptr;
     }
-    internal static unsafe void DeallocateObj(std.abh* __unnamed000, IxroVo.Obj* _Ptr) {
-        evi(_Ptr);
+    internal static unsafe void DeallocateObj(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr) {
+        DestroyObj(_Ptr);
     }
     internal static unsafe IxroVo.Obj* ReturnObjAlt(IxroVo.Obj* _Arg) {
         return _Arg;
     }
-    internal static unsafe std.abh* ReturnAbhAlt(std.abh* _Arg) {
+    internal static unsafe std.ObjAllocator* ReturnObjAllocatorAlt(std.ObjAllocator* _Arg) {
         return _Arg;
     }
     internal static unsafe IxroVo.Obj** ReturnObjPtrPtr(IxroVo.Obj** _Arg) {
@@ -500,20 +500,20 @@ internal partial class Module1 {
         return h;
     }
     internal static unsafe void* DeallocateObjWithFlag(IxroVo.Obj* h, uint A_0) {
-        evi(h);
+        DestroyObj(h);
         if ((A_0 & 1u) != 0u) {
             @delete((void*)h, 24ul);
         }
         return (void*)h;
     }
-    internal static unsafe void DestroyAazRange(std.aaz* h, IxroVo.Obj* A_0, IxroVo.Obj* A_1) {
+    internal static unsafe void DestroyObjVectorRange(std.ObjVector* h, IxroVo.Obj* A_0, IxroVo.Obj* A_1) {
     }
-    internal static unsafe ulong MaxSizeAaz(std.aaz* h) {
+    internal static unsafe ulong MaxSizeObjVector(std.ObjVector* h) {
         return 768614336404564650ul;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsEqualObj(std.abj* h, IxroVo.Obj* _Left, IxroVo.Obj* _Right) {
-        return faa(_Left, _Right);
+        return ObjEquals(_Left, _Right);
     }
     internal static unsafe std.abi* ReturnAbiArg(std.abi* h) {
         return h;
@@ -522,19 +522,19 @@ internal partial class Module1 {
     internal static unsafe bool IsLessBn(std.dh* h, std.bn* _Left, std.bn* _Right) {
         return egv(_Left, _Right) < 0;
     }
-    internal static unsafe std.abh* CastAazToAbhAlt(std.aaz* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastObjVectorToAllocatorAlt(std.ObjVector* h) {
+        return (std.ObjAllocator*)h;
     }
-    internal static unsafe ulong MaxSizeAbh(std.abh* A_0) {
+    internal static unsafe ulong MaxSizeObjAllocator(std.ObjAllocator* A_0) {
         return 768614336404564650ul;
     }
-    internal static unsafe std.abh* CastAbkToAbhAlt(std.abk* h) {
-        return (std.abh*)h;
+    internal static unsafe std.ObjAllocator* CastAbkToObjAllocatorAlt(std.abk* h) {
+        return (std.ObjAllocator*)h;
     }
-    internal static unsafe void ConstructObj(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
-        ezm(_Ptr, h);
+    internal static unsafe void ConstructObj(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
+        ConstructObj(_Ptr, h);
     }
-    internal static unsafe IxroVo.Obj* AllocateObjs(std.abh* _Al, ulong* _Count) {
+    internal static unsafe IxroVo.Obj* AllocateObjs(std.ObjAllocator* _Al, ulong* _Count) {
         return AllocateObjArray(_Al, *_Count);
     }
     internal static unsafe IxroVo.Obj* DereferenceObj(IxroVo.Obj** _It) {
@@ -591,13 +591,13 @@ internal partial class Module1 {
     internal static unsafe std.abb** ReturnAbbPtrValue(std.abb** _Val) {
         return _Val;
     }
-    internal static unsafe IxroVo.Obj* AllocateObjArray(std.abh* h, ulong _Count) {
+    internal static unsafe IxroVo.Obj* AllocateObjArray(std.ObjAllocator* h, ulong _Count) {
         if (_Count > 768614336404564650ul) {
             dbu();
         }
         ulong bytes = _Count * 24ul;
         if (bytes >= 4096ul) {
-            return (IxroVo.Obj*)dfk(bytes);
+            return (IxroVo.Obj*)_Allocate_manually_vector_aligned(bytes);
         }
         if (bytes != 0ul) {
             return (IxroVo.Obj*)@new(bytes);
@@ -610,7 +610,7 @@ internal partial class Module1 {
         }
         ulong bytes = _Count * 2ul;
         if (bytes >= 4096ul) {
-            return (char*)dfk(bytes);
+            return (char*)_Allocate_manually_vector_aligned(bytes);
         }
         if (bytes != 0ul) {
             return (char*)@new(bytes);
@@ -652,14 +652,14 @@ internal partial class Module1 {
     internal static unsafe IxroVo.Obj* ReturnObjThird(IxroVo.Obj* _Arg) {
         return _Arg;
     }
-    internal static unsafe void ConstructObjAlt(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
-        ezm(_Ptr, h);
+    internal static unsafe void ConstructObjAlt(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
+        ConstructObj(_Ptr, h);
     }
     internal static unsafe IxroVo.Obj* ReturnObjFourth(IxroVo.Obj* _Arg) {
         return _Arg;
     }
-    internal static unsafe void ConstructObjAlt2(std.abh* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
-        ezm(_Ptr, h);
+    internal static unsafe void ConstructObjAlt2(std.ObjAllocator* __unnamed000, IxroVo.Obj* _Ptr, IxroVo.Obj* h) {
+        ConstructObj(_Ptr, h);
     }
     internal static unsafe std.acf* InitAcfObject(std.acf* h, IxroVo.Obj* _Arg) {
         *(IxroVo.Obj**)h = _Arg;
@@ -681,123 +681,101 @@ internal partial class Module1 {
     internal static unsafe std.acb* ReturnAcbAlt(std.acb* _Arg) {
         return _Arg;
     }
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, aj.__clr_placement_new_t __unnamed002) {
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, CompilationUnit08.__clr_placement_new_t __unnamed002) {
         return _Where;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe IxroVo.ExtendedDisplayControllerManaged GetExtendedDisplayController(ach* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        return (IxroVo.ExtendedDisplayControllerManaged)n.Target;
+    internal static unsafe IxroVo.ExtendedDisplayControllerManaged GetExtendedDisplayController(ExtendedDisplayControllerHandle* h) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        return (IxroVo.ExtendedDisplayControllerManaged)handle.Target;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe ach* SetExtendedDisplayController(ach* h, IxroVo.ExtendedDisplayControllerManaged t) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Target = (object)t;
+    internal static unsafe ExtendedDisplayControllerHandle* SetExtendedDisplayController(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Target = t;
         return h;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseExtendedDisplayHandle(ach* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Free();
+    internal static unsafe void ReleaseExtendedDisplayHandle(ExtendedDisplayControllerHandle* h) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe ach* CopyExtendedDisplayHandle(ach* h, ach* r) {
-        System.IntPtr m = new System.IntPtr(*(long*)r);
-        System.IntPtr n;
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        n = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o.Target);
-        *(void**)h = n.ToPointer();
+    internal static unsafe ExtendedDisplayControllerHandle* CopyExtendedDisplayHandle(ExtendedDisplayControllerHandle* h, ExtendedDisplayControllerHandle* r) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)r);
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(handle.Target)).ToPointer();
         return h;
     }
-    internal static unsafe ach* AllocExtendedDisplayHandle(ach* h, IxroVo.ExtendedDisplayControllerManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
-        *(void**)h = m.ToPointer();
+    internal static unsafe ExtendedDisplayControllerHandle* AllocExtendedDisplayHandle(ExtendedDisplayControllerHandle* h, IxroVo.ExtendedDisplayControllerManaged t) {
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t)).ToPointer();
         return h;
     }
     internal static unsafe std.di* ReturnDiPair(std.di* h, std.di* _Al) {
         return h;
     }
-    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, w.__clr_placement_new_t __unnamed002) {
+    internal static unsafe void* PlacementNew(ulong __unnamed000, void* _Where, CompilationUnit09.__clr_placement_new_t __unnamed002) {
         return _Where;
     }
-    internal static unsafe void @delete(void* A_0, void* A_1, w.__clr_placement_new_t A_2) {
+    internal static unsafe void PlacementDelete(void* A_0, void* A_1, CompilationUnit09.__clr_placement_new_t A_2) {
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe IxroVo.NotificationManagerManaged GetNotificationManager(acq* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        return (IxroVo.NotificationManagerManaged)n.Target;
+    internal static unsafe IxroVo.NotificationManagerManaged GetNotificationManager(NotificationManagerHandle* h) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        return (IxroVo.NotificationManagerManaged)handle.Target;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe acq* SetNotificationManager(acq* h, IxroVo.NotificationManagerManaged t) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Target = (object)t;
+    internal static unsafe NotificationManagerHandle* SetNotificationManager(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Target = t;
         return h;
     }
     [System.Diagnostics.DebuggerStepThrough]
     [System.Security.SecurityCritical]
-    internal static unsafe void ReleaseNotificationManagerHandle(acq* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Free();
+    internal static unsafe void ReleaseNotificationManagerHandle(NotificationManagerHandle* h) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe acq* CopyNotificationManagerHandle(acq* h, acq* r) {
-        System.IntPtr m = new System.IntPtr(*(long*)r);
-        System.IntPtr n;
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        n = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o.Target);
-        *(void**)h = n.ToPointer();
+    internal static unsafe NotificationManagerHandle* CopyNotificationManagerHandle(NotificationManagerHandle* h, NotificationManagerHandle* r) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)r);
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(handle.Target)).ToPointer();
         return h;
     }
-    internal static unsafe acq* AllocNotificationManagerHandle(acq* h, IxroVo.NotificationManagerManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
-        *(void**)h = m.ToPointer();
+    internal static unsafe NotificationManagerHandle* AllocNotificationManagerHandle(NotificationManagerHandle* h, IxroVo.NotificationManagerManaged t) {
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t)).ToPointer();
         return h;
     }
     [System.Security.SecuritySafeCritical]
-    internal static unsafe IxroVo.NotificationManaged GetNotification(NativeSessionHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        return (IxroVo.NotificationManaged)n.Target;
+    internal static unsafe IxroVo.NotificationManaged GetNotification(NotificationHandle* h) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        return (IxroVo.NotificationManaged)handle.Target;
     }
-    internal static unsafe NativeSessionHandle* AssignNotificationHandle(NativeSessionHandle* h, NativeSessionHandle* r) {
-        System.IntPtr m;
-        IxroVo.NotificationManaged n = GetNotification(r);
-        m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        o.Target = (object)n;
+    internal static unsafe NotificationHandle* AssignNotificationHandle(NotificationHandle* h, NotificationHandle* r) {
+        var target = GetNotification(r);
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Target = target;
         return h;
     }
     [System.Security.SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ReleaseNotificationHandle(NativeSessionHandle* h) {
-        System.IntPtr m = new System.IntPtr(*(long*)h);
-        System.Runtime.InteropServices.GCHandle n = (System.Runtime.InteropServices.GCHandle)m;
-        n.Free();
+    internal static unsafe void ReleaseNotificationHandle(NotificationHandle* h) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)h);
+        handle.Free();
         *(long*)h = 0L;
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe NativeSessionHandle* CopyNotificationHandle(NativeSessionHandle* h, NativeSessionHandle* r) {
-        System.IntPtr m = new System.IntPtr(*(long*)r);
-        System.IntPtr n;
-        System.Runtime.InteropServices.GCHandle o = (System.Runtime.InteropServices.GCHandle)m;
-        n = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(o.Target);
-        *(void**)h = n.ToPointer();
+    internal static unsafe NotificationHandle* CopyNotificationHandle(NotificationHandle* h, NotificationHandle* r) {
+        var handle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(long*)r);
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(handle.Target)).ToPointer();
         return h;
     }
-    internal static unsafe NativeSessionHandle* AllocNotificationHandle(NativeSessionHandle* h, IxroVo.NotificationManaged t) {
-        System.IntPtr m = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc((object)t);
-        *(void**)h = m.ToPointer();
+    internal static unsafe NotificationHandle* AllocNotificationHandle(NotificationHandle* h, IxroVo.NotificationManaged t) {
+        *(void**)h = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(t)).ToPointer();
         return h;
     }
 }
